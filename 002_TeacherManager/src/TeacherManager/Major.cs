@@ -1,0 +1,16 @@
+using System;
+namespace TeacherManager
+{
+    public struct Major
+    {
+        public Guid ID;
+        public Guid FacultyID;
+        public int SortNum;
+        public string ShortName;
+        public string NameFor;
+        public DateTime CTime;
+        public DateTime ETime;
+        public string Explain;
+        public string Remark;
+    }
+}

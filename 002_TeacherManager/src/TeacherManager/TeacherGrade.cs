@@ -1,0 +1,16 @@
+using System;
+
+
+namespace TeacherManager
+{
+    public struct TeacherGrade
+    {
+        public Guid ID;
+        public Guid SessionID;
+        public string StudentNumber;
+        public Guid SolutionID;
+        public Guid GradeID;
+        public int GradeState;
+        public string GradeResult;
+    }
+}

@@ -1,0 +1,57 @@
+using DataAccessLayer;
+
+namespace Individuation
+{
+    public class VALRELIOIndividuation
+    {
+        // Phương thức lấy dữ liệu
+        public static void GetIndividuation(string conString, short ivType, ref byte[] ivData)
+        {
+            Connections conn = new Connections(conString);
+            string Sql = string.Empty;
+            Sql += "      SELECT      HRI_Individuation.IV_Data";
+            Sql += "      FROM        HRI_Individuation";
+            Sql += "      WHERE       HRI_Individuation.IV_Type = @IV_TYPE";
+            conn.open();
+            conn.CmdParameters.Add("@IV_TYPE", ivType);
+            ivData = conn.GetDataTable(Sql).Rows[0]["IV_Data"] as byte[];
+            conn.close();
+        }
+
+        // Phương thức set dữ liệu
+        public static void SetIndividuation(string conString, short ivType, ref byte[] ivData)
+        {
+            Connections conn = new Connections(conString);
+            string Sql = string.Empty;
+
+            Sql += "      SELECT      HRI_Individuation.IV_Type";
+            Sql += "      FROM        HRI_Individuation";
+            Sql += "      WHERE       HRI_Individuation.IV_Type = @IV_TYPE";
+
+            conn.open();
+            conn.CmdParameters.Add("@IV_TYPE", ivType);
+            if (conn.GetDataTable(Sql).Rows.Count != 0)
+            {
+                Sql = " UPDATE       HRI_Individuation";
+                Sql += "    SET      HRI_Individuation.IV_Data = @IV_DATA ";
+                Sql += "    WHERE    HRI_Individuation.IV_Type = @IV_TYPE ";
+                conn.SqlText = Sql;
+                conn.CmdParameters.Clear();
+                conn.CmdParameters.Add("@IV_TYPE", ivType);
+                conn.CmdParameters.Add("@IV_DATA", ivData);
+                conn.exec();
+            }
+            else
+            {
+                Sql = " INSERT INTO   HRI_Individuation ";
+                Sql += "        VALUES    (@IV_TYPE, @IV_DATA)";
+                conn.SqlText = Sql;
+                conn.CmdParameters.Clear();
+                conn.CmdParameters.Add("@IV_TYPE", ivType);
+                conn.CmdParameters.Add("@IV_DATA", ivData);
+                conn.exec();
+            }
+            conn.close();
+        }
+    }
+}

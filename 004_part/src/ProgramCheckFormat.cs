@@ -1,0 +1,14 @@
+using Solution;
+
+namespace ProgramGrid
+{
+	public struct ProgramCheckFormat
+	{
+		public CheckStyle ProgramCompiler;
+		public CheckStyle ProgramResult;
+		public ResultCheckFormat ResultFormat;
+		public CheckStyle ProgramCode;
+		public CodeCheckFormat CodeFormat;
+		public int ProportionCount;
+	}
+}

@@ -1,0 +1,10 @@
+using Solution;
+
+namespace ProgramGrid
+{
+	public enum PywInputType
+	{
+		FILE_SHELL,
+		FILE_FILE
+	}
+}

@@ -1,0 +1,8 @@
+namespace Question
+{
+    public struct GroupInfo
+    {
+        public int courseNum;
+        public string courseName;
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Question
+{
+	public class BeforeInportQuestionEvent : EventArgs
+	{
+		public int QuestionCount;
+	}
+}

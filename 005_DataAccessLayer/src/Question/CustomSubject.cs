@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Windows.Forms;
+using DataAccessLayer;
+using Encryption;
+
+namespace Question
+{
+	public class CustomSubject
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void GetHasCustomSubjectCount(string conString, ref int hasCount)
+		{
+			SqlData sqlData = new SqlData(conString);
+			string text = "select count(*) from Paper_CustomSubject where User_ID=@UID";
+			SqlCommand sqlCommand = new SqlCommand(text);
+			sqlCommand.Parameters.Add(new SqlParameter("@UID", DataUsers.UserID));
+			SqlDataReader sqlDataReader = sqlData.GetSqlDataReader(sqlCommand);
+			bool flag = sqlDataReader.Read();
+			if (flag)
+			{
+				hasCount = Convert.ToInt32(sqlDataReader[0]);
+			}
+			sqlDataReader.Close();
+			sqlData.Dispose();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void CreateCustomSubject(string conString, ref CustomSubjectInfo csi)
+		{
+			byte[] array = Encoding.UTF8.GetBytes("ENCRYPTION_KEY_PLACEHOLDER_32BYT");
+			Rijndael rijndael = new Rijndael(128, array);
+			SqlData sqlData = new SqlData(conString);
+			string cSSubjectName = csi.CSSubjectName;
+			string text = "select count(*) from Paper_CustomSubject where User_ID=@UID and Paper_CustomSubjectName=@PCName";
+			SqlCommand sqlCommand = new SqlCommand(text);
+			sqlCommand.Parameters.Add(new SqlParameter("@UID", DataUsers.UserID));
+			sqlCommand.Parameters.Add(new SqlParameter("@PCName", rijndael.Encrypt(cSSubjectName)));
+			SqlDataReader sqlDataReader = sqlData.GetSqlDataReader(sqlCommand);
+			bool flag = sqlDataReader.Read();
+			if (flag)
+			{
+				int num = Convert.ToInt32(sqlDataReader[0]);
+				bool flag2 = num > 0;
+				if (flag2)
+				{
+					MessageBox.Show("已存在该名称的考试科目，请重新输入", "出现错误");
+					sqlDataReader.Close();
+					sqlData.Dispose();
+					return;
+				}
+			}
+			sqlDataReader.Close();
+			string text2 = "insert into Paper_CustomSubject (User_ID,CS_CourseName,CS_CourseOrder,Paper_CustomSubjectName,Paper_CustomSubjectOrder,CS_EditTime) values (@UID,@CS_CName,@CS_Order,@CSName,@CSOrder,getdate())";
+			SqlCommand sqlCommand2 = new SqlCommand(text2);
+			sqlCommand2.Parameters.Add(new SqlParameter("@UID", DataUsers.UserID));
+			sqlCommand2.Parameters.Add(new SqlParameter("@CS_CName", rijndael.Encrypt(csi.CSCourseName)));
+			sqlCommand2.Parameters.Add(new SqlParameter("@CS_Order", csi.CSCouresOrder));
+			sqlCommand2.Parameters.Add(new SqlParameter("@CSName", rijndael.Encrypt(cSSubjectName)));
+			sqlCommand2.Parameters.Add(new SqlParameter("@CSOrder", csi.CSSubjectOrder));
+			sqlData.MyExecuteNonQuery(sqlCommand2);
+			sqlData.Dispose();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void GetHasCustomSubjectList(string conString, ref List<CustomSubjectInfo> csil, int Max)
+		{
+			byte[] array = Encoding.UTF8.GetBytes("ENCRYPTION_KEY_PLACEHOLDER_32BYT");
+			Rijndael rijndael = new Rijndael(128, array);
+			SqlData sqlData = new SqlData(conString);
+			string text = "select top " + Convert.ToString(Max) + " * from Paper_CustomSubject where (User_ID=@UID or User_ID in (select User_ID from Paper_CustomSubject_Share where EndTime>=getdate() and ToUser_ID=@UID)) and SoftShare=1 order by Paper_CustomSubjectOrder desc,Paper_CustomSubject_ID desc";
+			SqlCommand sqlCommand = new SqlCommand(text);
+			sqlCommand.Parameters.Add(new SqlParameter("@UID", DataUsers.UserID));
+			SqlDataReader sqlDataReader = sqlData.GetSqlDataReader(sqlCommand);
+			while (sqlDataReader.Read())
+			{
+				CustomSubjectInfo customSubjectInfo = new CustomSubjectInfo();
+				customSubjectInfo.CSIndex = Convert.ToInt16(sqlDataReader["Paper_CustomSubject_ID"]);
+				customSubjectInfo.CSSubjectOrder = Convert.ToInt32(sqlDataReader["Paper_CustomSubjectOrder"]);
+				customSubjectInfo.CSSubjectName = rijndael.Decrypt(Convert.ToString(sqlDataReader["Paper_CustomSubjectName"]));
+				csil.Add(customSubjectInfo);
+			}
+			sqlDataReader.Close();
+			sqlData.Dispose();
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public static void GetCustomSubjectInfo(string conString, short csIndex, ref CustomSubjectInfo csi)
+		{
+			byte[] array = Encoding.UTF8.GetBytes("ENCRYPTION_KEY_PLACEHOLDER_32BYT");
+			Rijndael rijndael = new Rijndael(128, array);
+			SqlData sqlData = new SqlData(conString);
+			string text = "select * from Paper_CustomSubject where (User_ID=@UID or User_ID in (select User_ID from Paper_CustomSubject_Share where EndTime>=getdate() and ToUser_ID=@UID)) and SoftShare=1 and Paper_CustomSubject_ID=@CSIndex";
+			SqlCommand sqlCommand = new SqlCommand(text);
+			sqlCommand.Parameters.Add(new SqlParameter("@UID", DataUsers.UserID));
+			sqlCommand.Parameters.Add(new SqlParameter("@CSIndex", csIndex));
+			SqlDataReader sqlDataReader = sqlData.GetSqlDataReader(sqlCommand);
+			bool flag = sqlDataReader.Read();
+			if (flag)
+			{
+				csi.CSIndex = Convert.ToInt16(sqlDataReader["Paper_CustomSubject_ID"]);
+				csi.CSSubjectOrder = Convert.ToInt32(sqlDataReader["Paper_CustomSubjectOrder"]);
+				csi.CSSubjectName = rijndael.Decrypt(Convert.ToString(sqlDataReader["Paper_CustomSubjectName"]));
+			}
+			sqlDataReader.Close();
+			sqlData.Dispose();
+		}
+	}
+}

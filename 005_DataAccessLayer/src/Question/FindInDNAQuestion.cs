@@ -1,0 +1,17 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Runtime.CompilerServices;
+using DataAccessLayer;
+using DiskIO;
+using Encryption;
+
+namespace Question
+{
+	public class FindDNAQuestionEvent : EventArgs
+	{
+		public System.Data.DataTable findDT;
+
+		public bool goON;
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Question
+{
+	public class InportQuestionOverEvent : EventArgs
+	{
+		public string Info;
+	}
+}

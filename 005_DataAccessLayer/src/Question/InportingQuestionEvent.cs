@@ -1,0 +1,11 @@
+using System;
+
+namespace Question
+{
+	public class InportingQuestionEvent : EventArgs
+	{
+		public int InportingQuestionIndex;
+
+		public string InportingInfo;
+	}
+}
