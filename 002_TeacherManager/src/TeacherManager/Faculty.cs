@@ -3,9 +3,10 @@ using System;
 
 namespace TeacherManager
 {
-    public struct Faculty
+    public class Faculty
     {
         public Guid ID;
+        public string FacultyName;
         public string ShortName;
         public string NameFor;
         public int SortNum;

@@ -1,11 +1,12 @@
 using System;
 namespace TeacherManager
 {
-    public struct Major
+    public class Major
     {
         public Guid ID;
         public Guid FacultyID;
         public int SortNum;
+        public string MajorName;
         public string ShortName;
         public string NameFor;
         public DateTime CTime;

@@ -3,14 +3,15 @@ using System;
 
 namespace TeacherManager
 {
-    public struct Systemlog
+    public class Systemlog
     {
+        public string ID;
         public Guid uID;
-        public string uName;
-        public DateTime cDate;
+        public string Username;
+        public DateTime Date;
         public string uIP;
         public string uHost;
         public string uEvent;
-        public string uContent;
+        public string Infor;
     }
 }

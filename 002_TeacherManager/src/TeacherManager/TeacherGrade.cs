@@ -3,7 +3,7 @@ using System;
 
 namespace TeacherManager
 {
-    public struct TeacherGrade
+    public class TeacherGrade
     {
         public Guid ID;
         public Guid SessionID;
@@ -12,5 +12,6 @@ namespace TeacherManager
         public Guid GradeID;
         public int GradeState;
         public string GradeResult;
+        public Guid UserloginID;
     }
 }

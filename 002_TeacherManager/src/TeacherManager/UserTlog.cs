@@ -3,13 +3,14 @@ using System;
 
 namespace TeacherManager
 {
-    public struct UserTlog
+    public class UserTlog
     {
-        public Guid Key;
+        public Guid ID;
         public Guid UID;
         public string UName;
         public DateTime DateLine;
         public string Context;
         public string Remark;
+        public UserLoginStruct Userlogin;
     }
 }

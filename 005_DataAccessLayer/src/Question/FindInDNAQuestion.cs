@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
 using DataAccessLayer;
-using DiskIO;
 using Encryption;
 
 namespace Question

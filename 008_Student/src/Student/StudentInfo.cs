@@ -38,5 +38,13 @@ namespace Student
         public string roomno;
         public int CourseNo;
         public int ExamTerm;
+        /// <summary>
+        /// 最后一次答题的时间
+        /// </summary>
+        public DateTime LastSolutionTime;
+        /// <summary>
+        /// 答题次数
+        /// </summary>
+        public int SolutionCount;
     }
 }

@@ -12,4 +12,14 @@ namespace Student
         /// </summary>
         public int InportStudentCount;
     }
+
+    /// <summary>
+    /// 导入前事件处理
+    /// </summary>
+    public delegate void BeforeInportEventHadler(object sender, BeforeInportEvent e);
+
+    /// <summary>
+    /// 导出前事件处理（InportStudentCount 为需要导出的学生个数）
+    /// </summary>
+    public delegate void BeforeExportEventHadler(object sender, BeforeInportEvent e);
 }

@@ -12,4 +12,14 @@ namespace Student
         /// </summary>
         public string ErrorInfo;
     }
+
+    /// <summary>
+    /// 导入错误事件处理
+    /// </summary>
+    public delegate void InportErrorEventHadler(object sender, InportErrorEvent e);
+
+    /// <summary>
+    /// 导出错误事件处理
+    /// </summary>
+    public delegate void ExportErrorEventHadler(object sender, InportErrorEvent e);
 }

@@ -17,4 +17,19 @@ namespace Student
         /// </summary>
         public int InportCount;
     }
+
+    /// <summary>
+    /// 导入中事件处理
+    /// </summary>
+    public delegate void InportingEventHadler(object sender, InportingEvent e);
+
+    /// <summary>
+    /// 导出中事件处理（InportCount 为已导出个数）
+    /// </summary>
+    public delegate void ExportingEventHandler(object sender, InportingEvent e);
+
+    /// <summary>
+    /// 导出完成事件处理
+    /// </summary>
+    public delegate void ExportOverEventHandler(object sender, EventArgs e);
 }

@@ -1,14 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DataAccessLayer;
-using FileSystem;
 using Encryption;
 using Question;
 using Solution;
-using Solution.Mark;
-using Solution.PrintScanMark;
 using Session;
 
 namespace Student
@@ -242,11 +243,161 @@ namespace Student
         }
 
         /// <summary>
+        /// 学生表的列，与 StudentValues 的顺序一致
+        /// </summary>
+        private static readonly string[] StudentColumns =
+        {
+            STUDENT_ID_COLUMN_NAME, STUDENT_NUMBER_COLUMN_NAME, STUDENT_NAME_COLUMN_NAME, STUDENT_COLLEGE_COLUMN_NAME, STUDENT_FACULTY_COLUMN_NAME,
+            "[" + STUDENT_CLASS_COLUMN_NAME + "]", STUDENT_PASSWORD_COLUMN_NAME, STUDENT_PHOTO_COLUMN_NAME, STUDENT_GRADENO_COLUMN_NAME, STUDENT_ACAYEAR_COLUMN_NAME,
+            STUDENT_EXAMSEM_COLUMN_NAME, STUDENT_ROOMNO_COLUMN_NAME, STUDENT_COURSENO_COLUMN_NAME, STUDENT_COURSENAME_COLUMN_NAME, STUDENT_CTEACHER_COLUMN_NAME,
+            STUDENT_CAMPUS_COLUMN_NAME, STUDENT_ACCFOR_COLUMN_NAME, STUDENT_CLASSTYPE_COLUMN_NAME, STUDENT_TECHCLASS_COLUMN_NAME, STUDENT_TASKNUM_COLUMN_NAME,
+            STUDENT_COURSENUM_COLUMN_NAME, STUDENT_SEMESTER_COLUMN_NAME
+        };
+
+        /// <summary>
+        /// 课程学生表的列（另有 examsem 与 teacher），与 CourseValues 的顺序一致
+        /// </summary>
+        private static readonly string[] CourseColumns =
+        {
+            STUDENT_ID_COLUMN_NAME, STUDENT_NUMBER_COLUMN_NAME, STUDENT_NAME_COLUMN_NAME, STUDENT_COLLEGE_COLUMN_NAME, STUDENT_FACULTY_COLUMN_NAME,
+            "[" + STUDENT_CLASS_COLUMN_NAME + "]", STUDENT_PASSWORD_COLUMN_NAME, STUDENT_PHOTO_COLUMN_NAME, STUDENT_CLASSTYPE_COLUMN_NAME, STUDENT_TECHCLASS_COLUMN_NAME,
+            STUDENT_CTEACHER_COLUMN_NAME, STUDENT_TASKNUM_COLUMN_NAME, STUDENT_COURSENUM_COLUMN_NAME, STUDENT_COURSENAME_COLUMN_NAME, STUDENT_GRADENO_COLUMN_NAME,
+            STUDENT_SEMESTER_COLUMN_NAME, STUDENT_CAMPUS_COLUMN_NAME, STUDENT_ROOMNO_COLUMN_NAME, STUDENT_COURSENO_COLUMN_NAME
+        };
+
+        /// <summary>
+        /// 学生基本信息列
+        /// </summary>
+        private const string BaseColumns = STUDENT_ID_COLUMN_NAME + "," + STUDENT_NUMBER_COLUMN_NAME + "," + STUDENT_NAME_COLUMN_NAME + ","
+                                           + STUDENT_COLLEGE_COLUMN_NAME + "," + STUDENT_FACULTY_COLUMN_NAME + ",[" + STUDENT_CLASS_COLUMN_NAME + "]";
+
+        /// <summary>
+        /// 考试会话及其套卷
+        /// </summary>
+        private const string SessionSelect = "select s.*, so.SolutionName, so.UseMode from SessionInfo s join SolutionInfo so on so.id=s.ExamSolution";
+
+        private static object[] StudentValues(StudentInfo si)
+        {
+            return new object[] { si.StudentID, si.StudentNumber, si.Name, si.College, si.Faculty, si.Class, si.Password, Photo(si.Photo), si.GradeNo, si.Acayear,
+                                  si.Examsem, si.Roomno, si.Courseno, si.Coursename, si.Cteacher, si.Campus, si.Accfor, si.ClassType, si.techclass, si.tasknum,
+                                  si.coursenum, si.semester };
+        }
+
+        private static object[] CourseValues(StudentCourseInfo si)
+        {
+            return new object[] { si.StudentID, si.StudentNumber, si.Name, si.College, si.Faculty, si.Class, si.Password, Photo(si.Photo), si.ClassType, si.techclass,
+                                  si.cteacher, si.tasknum, si.coursenum, si.coursename, si.gradeno, si.semester, si.campus, si.roomno, si.CourseNo };
+        }
+
+        private static object Photo(byte[] photo)
+        {
+            return photo == null ? (object)System.Data.SqlTypes.SqlBinary.Null : photo;
+        }
+
+        /// <summary>
+        /// 从学生表或课程学生表的一行读出学生信息
+        /// </summary>
+        private static StudentInfo ReadStudent(DataRow r)
+        {
+            Func<string, string> s = c => r.Table.Columns.Contains(c) && r[c] != DBNull.Value ? Convert.ToString(r[c]) : "";
+            StudentInfo si = new StudentInfo
+            {
+                StudentID = (Guid)r[STUDENT_ID_COLUMN_NAME], StudentNumber = s(STUDENT_NUMBER_COLUMN_NAME), Name = s(STUDENT_NAME_COLUMN_NAME),
+                College = s(STUDENT_COLLEGE_COLUMN_NAME), Faculty = s(STUDENT_FACULTY_COLUMN_NAME), Class = s(STUDENT_CLASS_COLUMN_NAME),
+                Password = s(STUDENT_PASSWORD_COLUMN_NAME), Photo = r[STUDENT_PHOTO_COLUMN_NAME] as byte[], GradeNo = s(STUDENT_GRADENO_COLUMN_NAME),
+                Acayear = s(STUDENT_ACAYEAR_COLUMN_NAME), Examsem = s(STUDENT_EXAMSEM_COLUMN_NAME), Roomno = s(STUDENT_ROOMNO_COLUMN_NAME),
+                Courseno = s(STUDENT_COURSENO_COLUMN_NAME), Coursename = s(STUDENT_COURSENAME_COLUMN_NAME), Cteacher = s(STUDENT_CTEACHER_COLUMN_NAME),
+                Campus = s(STUDENT_CAMPUS_COLUMN_NAME), Accfor = s(STUDENT_ACCFOR_COLUMN_NAME), ClassType = s(STUDENT_CLASSTYPE_COLUMN_NAME),
+                techclass = s(STUDENT_TECHCLASS_COLUMN_NAME), tasknum = s(STUDENT_TASKNUM_COLUMN_NAME), coursenum = s(STUDENT_COURSENUM_COLUMN_NAME),
+                semester = s(STUDENT_SEMESTER_COLUMN_NAME)
+            };
+            si.cteacher = si.Cteacher;
+            si.coursename = si.Coursename;
+            si.gradeno = si.GradeNo;
+            si.campus = si.Campus;
+            si.roomno = si.Roomno;
+            return si;
+        }
+
+        /// <summary>
+        /// 把空的字符串字段置为""
+        /// </summary>
+        private static void MaskStrings(object boxed)
+        {
+            foreach (FieldInfo f in boxed.GetType().GetFields())
+                if (f.FieldType == typeof(string) && f.GetValue(boxed) == null) f.SetValue(boxed, "");
+        }
+
+        /// <summary>
+        /// 单个条件：列名精确（=@p0）或模糊（like @p0）匹配
+        /// </summary>
+        private static string Condition(string colName, bool fuzzy)
+        {
+            return "[" + colName + "]" + (fuzzy ? " like @p0" : "=@p0");
+        }
+
+        private static string Placeholders(int count)
+        {
+            return string.Join(",", Enumerable.Range(0, count).Select(i => "@p" + i));
+        }
+
+        /// <summary>
+        /// 从第 first 列起的 "列=@p序号"
+        /// </summary>
+        private static string SetList(string[] columns, int first)
+        {
+            return string.Join(",", Enumerable.Range(first, columns.Length - first).Where(i => columns[i] != STUDENT_PASSWORD_COLUMN_NAME).Select(i => columns[i] + "=@p" + i));
+        }
+
+        /// <summary>
+        /// 学生表中某列的不同取值
+        /// </summary>
+        private List<string> Distinct(string column)
+        {
+            return GetTable("select distinct [" + column + "] from StudentInfo where [" + column + "] is not null and [" + column + "]<>'' order by [" + column + "]")
+                   .Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])).ToList();
+        }
+
+        /// <summary>
+        /// 执行查询，参数为 @p0、@p1 ...
+        /// </summary>
+        private DataTable GetTable(string sql, params object[] values)
+        {
+            DataTable dt = new DataTable();
+            using (SqlConnection conn = new SqlConnection(databaseConString))
+                new SqlDataAdapter(Command(sql, conn, values)).Fill(dt);
+            return dt;
+        }
+
+        /// <summary>
+        /// 执行命令，参数为 @p0、@p1 ...
+        /// </summary>
+        private int Execute(string sql, params object[] values)
+        {
+            using (SqlConnection conn = new SqlConnection(databaseConString))
+            {
+                conn.Open();
+                return Command(sql, conn, values).ExecuteNonQuery();
+            }
+        }
+
+        private static SqlCommand Command(string sql, SqlConnection conn, object[] values)
+        {
+            SqlCommand cmd = new SqlCommand(sql, conn);
+            for (int i = 0; i < values.Length; i++)
+                cmd.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+            return cmd;
+        }
+
+        /// <summary>
         /// 掩码
         /// </summary>
         /// <param name="info">相应的信息</param>
         private void MaskField(ref StudentInfo info)
         {
+            object o = info;
+            MaskStrings(o);
+            info = (StudentInfo)o;
         }
 
         /// <summary>
@@ -255,6 +406,9 @@ namespace Student
         /// <param name="info">相应的信息</param>
         private void MaskField(ref StudentCourseInfo info)
         {
+            object o = info;
+            MaskStrings(o);
+            info = (StudentCourseInfo)o;
         }
 
         /// <summary>
@@ -623,6 +777,10 @@ namespace Student
         /// <param name="si">学生信息</param>
         public void AddStudent(ref StudentInfo si)
         {
+            if (si.StudentID == Guid.Empty) si.StudentID = Guid.NewGuid();
+            si.Password = MD5.Encrypt(si.Password ?? "", false);
+            MaskField(ref si);
+            Execute("insert into StudentInfo (" + string.Join(",", StudentColumns) + ") values (" + Placeholders(StudentColumns.Length) + ")", StudentValues(si));
         }
 
         /// <summary>
@@ -631,6 +789,10 @@ namespace Student
         /// <param name="si">学生课程信息</param>
         public void AddStudent(ref StudentCourseInfo si)
         {
+            if (si.StudentID == Guid.Empty) si.StudentID = Guid.NewGuid();
+            si.Password = MD5.Encrypt(si.Password ?? "", false);
+            MaskField(ref si);
+            Execute("insert into StudentCourseInfo (" + string.Join(",", CourseColumns) + ") values (" + Placeholders(CourseColumns.Length) + ")", CourseValues(si));
         }
 
         /// <summary>
@@ -640,6 +802,18 @@ namespace Student
         /// <param name="checkState">如果为true则为数据检查开启状态，为false则检查关闭状态</param>
         public void RegisterStudent(ref StudentInfo si, bool checkState)
         {
+            StudentInfo stored = new StudentInfo();
+            GetStudentInfoFromStudentNumber(si.StudentNumber, ref stored);
+            if (stored.StudentID == Guid.Empty)
+            {
+                AddStudent(ref si);
+            }
+            else
+            {
+                si.StudentID = stored.StudentID;
+                UpdateStudent(ref si);
+            }
+            UpdateStudentCheck(new List<Guid> { si.StudentID }, checkState);
         }
 
         /// <summary>
@@ -648,6 +822,8 @@ namespace Student
         /// <param name="si">学生信息</param>
         public void UpdateStudent(ref StudentInfo si)
         {
+            MaskField(ref si);
+            Execute("update StudentInfo set " + SetList(StudentColumns, 2) + " where " + STUDENT_ID_COLUMN_NAME + "=@p0", StudentValues(si));
         }
 
         /// <summary>
@@ -656,6 +832,8 @@ namespace Student
         /// <param name="si">学生信息</param>
         public void UpdateStudent(ref StudentCourseInfo si)
         {
+            MaskField(ref si);
+            Execute("update StudentCourseInfo set " + SetList(CourseColumns, 2) + " where " + STUDENT_ID_COLUMN_NAME + "=@p0", CourseValues(si));
         }
 
         /// <summary>
@@ -664,6 +842,8 @@ namespace Student
         /// <param name="si">学生信息</param>
         public void UpdateStudent_StudentNumber(ref StudentInfo si)
         {
+            MaskField(ref si);
+            Execute("update StudentInfo set " + SetList(StudentColumns, 2) + " where " + STUDENT_NUMBER_COLUMN_NAME + "=@p1", StudentValues(si));
         }
 
         /// <summary>
@@ -673,6 +853,8 @@ namespace Student
         /// <param name="check">考试状态</param>
         public void UpdateStudentCheck(List<Guid> stuIDList, bool check)
         {
+            foreach (Guid id in stuIDList)
+                Execute("update StudentInfo set checkstate=@p0 where " + STUDENT_ID_COLUMN_NAME + "=@p1", check, id);
         }
 
         /// <summary>
@@ -681,6 +863,9 @@ namespace Student
         /// <param name="si">学生信息</param>
         public void GetStudentHasSolution(ref StudentInfo si)
         {
+            DataTable dt = GetTable("select max(EndTime) as LastTime, count(*) as SolutionCount from SessionInfo where StudentNumber=@p0", si.StudentNumber);
+            si.SolutionCount = Convert.ToInt32(dt.Rows[0]["SolutionCount"]);
+            si.LastSolutionTime = dt.Rows[0]["LastTime"] == DBNull.Value ? DateTime.MinValue : Convert.ToDateTime(dt.Rows[0]["LastTime"], CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -689,6 +874,7 @@ namespace Student
         /// <param name="studentID">学生ID</param>
         public void DeleteStudent(Guid studentID)
         {
+            Execute("delete from StudentInfo where " + STUDENT_ID_COLUMN_NAME + "=@p0", studentID);
         }
 
         /// <summary>
@@ -697,6 +883,8 @@ namespace Student
         /// <param name="GuidList">学生唯一标识数据集合</param>
         public void DeleteAllStudent(List<String> GuidList)
         {
+            foreach (string id in GuidList)
+                DeleteStudent(new Guid(id));
         }
 
         /// <summary>
@@ -705,6 +893,13 @@ namespace Student
         /// <param name="GuidList">学生唯一标识数据集合</param>
         public void DeleteInfoAllData(List<String> GuidList)
         {
+            foreach (string id in GuidList)
+            {
+                foreach (DataRow r in GetTable("select " + STUDENT_NUMBER_COLUMN_NAME + " from StudentInfo where " + STUDENT_ID_COLUMN_NAME + "=@p0", new Guid(id)).Rows)
+                    Execute("delete from SessionInfo where StudentNumber=@p0", r[0]);
+                Execute("delete from StudentCourseInfo where " + STUDENT_ID_COLUMN_NAME + "=@p0", new Guid(id));
+                DeleteStudent(new Guid(id));
+            }
         }
         /// <summary>
         /// 删除学生
@@ -714,6 +909,13 @@ namespace Student
         /// <param name="group">学生分组标识【1表示按题记录相关数据,0表示按学生记录相关数据】</param>
         public void DeleteStudentList(List<String> studentNumberList, bool delforce, int group)
         {
+            foreach (string number in studentNumberList)
+            {
+                Execute("delete from StudentInfo where " + STUDENT_NUMBER_COLUMN_NAME + "=@p0", number);
+                if (!delforce) continue;
+                Execute("delete from SessionInfo where StudentNumber=@p0", number);
+                if (group == 1) Execute("delete from StudentCmd where SC_StudentNumber=@p0", number);
+            }
         }
 
         /// <summary>
@@ -723,6 +925,8 @@ namespace Student
         /// <param name="newPassword">新密码</param>
         public void EditorPassword(Guid studentID, ref string newPassword)
         {
+            newPassword = MD5.Encrypt(newPassword, false);
+            Execute("update StudentInfo set " + STUDENT_PASSWORD_COLUMN_NAME + "=@p0 where " + STUDENT_ID_COLUMN_NAME + "=@p1", newPassword, studentID);
         }
 
         /// <summary>
@@ -732,6 +936,11 @@ namespace Student
         /// <param name="newPassword">新密码</param>
         public void EditorPassword(List<Guid> studentIDList, string newPassword)
         {
+            foreach (Guid id in studentIDList)
+            {
+                string password = newPassword;
+                EditorPassword(id, ref password);
+            }
         }
 
         /// <summary>
@@ -740,7 +949,7 @@ namespace Student
         /// <returns>学生总数量</returns>
         public int GetStudentCount()
         {
-            return 0;
+            return Convert.ToInt32(GetTable("select count(*) from StudentInfo").Rows[0][0]);
         }
 
         /// <summary>
@@ -751,7 +960,9 @@ namespace Student
         /// <returns>学生总数量</returns>
         public int GetStudentCount(Guid sID, ref List<string> paperList)
         {
-            return 0;
+            DataTable dt = GetTable("select StudentNumber, PaperNum from SessionInfo where ExamSolution=@p0", sID);
+            paperList = dt.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["PaperNum"])).Distinct().ToList();
+            return dt.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["StudentNumber"])).Distinct().Count();
         }
 
         /// <summary>
@@ -760,6 +971,7 @@ namespace Student
         /// <param name="collegeList">系数据集合</param>
         public void GetCollege(ref List<string> collegeList)
         {
+            collegeList = Distinct(STUDENT_COLLEGE_COLUMN_NAME);
         }
 
         /// <summary>
@@ -768,6 +980,7 @@ namespace Student
         /// <param name="facultyList">专业列表</param>
         public void GetFaculty(ref List<string> facultyList)
         {
+            facultyList = Distinct(STUDENT_FACULTY_COLUMN_NAME);
         }
 
         /// <summary>
@@ -776,6 +989,7 @@ namespace Student
         /// <param name="classList">班级列表</param>
         public void GetClass(ref List<string> classList)
         {
+            classList = Distinct(STUDENT_CLASS_COLUMN_NAME);
         }
 
         /// <summary>
@@ -786,6 +1000,9 @@ namespace Student
         /// <param name="classList">班级表</param>
         public void GetCFC(ref List<string> collegeList, ref List<string> facultyList, ref List<string> classList)
         {
+            GetCollege(ref collegeList);
+            GetFaculty(ref facultyList);
+            GetClass(ref classList);
         }
 
         /// <summary>
@@ -795,6 +1012,7 @@ namespace Student
         /// <param name="stuDT">学生数据表</param>
         public void SearchStudent(string condition, ref DataTable stuDT)
         {
+            stuDT = GetTable("select * from StudentInfo where " + STUDENT_NUMBER_COLUMN_NAME + " like @p0 or " + STUDENT_NAME_COLUMN_NAME + " like @p0", "%" + condition + "%");
         }
 
         /// <summary>
@@ -804,6 +1022,7 @@ namespace Student
         /// <param name="dt">数据表</param>
         public void GetStudentSolution(ref string studentNumber, out DataTable dt)
         {
+            dt = GetTable(SessionSelect + " where s.StudentNumber=@p0 order by s.StartTime", studentNumber);
         }
 
         /// <summary>
@@ -813,6 +1032,7 @@ namespace Student
         /// <param name="dt">数据表</param>
         public void GetExerciseOnStudent(ref string studentNumber, out DataTable dt)
         {
+            dt = GetTable(SessionSelect + " where s.StudentNumber=@p0 and so.UseMode=@p1 order by s.StartTime", studentNumber, (int)SolutionUseMode.SUM_EXERCISE);
         }
 
         /// <summary>
@@ -822,6 +1042,8 @@ namespace Student
         /// <param name="dt">数据表</param>
         public void GetExamStudent(ref string ExamName, out DataTable dt)
         {
+            dt = GetTable("select st.*, s.Score, s.StartTime, s.EndTime from StudentInfo st join SessionInfo s on s.StudentNumber=st." + STUDENT_NUMBER_COLUMN_NAME
+                          + " join SolutionInfo so on so.id=s.ExamSolution where so.SolutionName=@p0", ExamName);
         }
 
         /// <summary>
@@ -832,6 +1054,8 @@ namespace Student
         /// <param name="ti">课程信息</param>
         public void GetExamStudent(ref string ExamName, out DataTable dt, CourseStudentInfo ti)
         {
+            dt = GetTable("select st.*, s.Score, s.StartTime, s.EndTime from StudentCourseInfo st join SessionInfo s on s.StudentNumber=st." + STUDENT_NUMBER_COLUMN_NAME
+                          + " join SolutionInfo so on so.id=s.ExamSolution where so.SolutionName=@p0 and (@p1=1 or st.teacher=@p2)", ExamName, ti.isAdmin, ti.teacher);
         }
         /// <summary>
         /// 获得正规考试的学生
@@ -839,6 +1063,8 @@ namespace Student
         /// <param name="dt">数据表</param>
         public void GetStudentInTasking(out DataTable dt)
         {
+            dt = GetTable("select distinct st.* from StudentInfo st join SessionInfo s on s.StudentNumber=st." + STUDENT_NUMBER_COLUMN_NAME
+                          + " join SolutionInfo so on so.id=s.ExamSolution where so.UseMode=@p0", (int)SolutionUseMode.SUM_TASK);
         }
 
         /// <summary>
@@ -848,6 +1074,8 @@ namespace Student
         /// <param name="dt">数据表</param>
         public void GetExerciseStudent(ref string sName, out DataTable dt)
         {
+            dt = GetTable("select st.*, s.Score, s.StartTime, s.EndTime from StudentInfo st join SessionInfo s on s.StudentNumber=st." + STUDENT_NUMBER_COLUMN_NAME
+                          + " join SolutionInfo so on so.id=s.ExamSolution where so.SolutionName=@p0 and so.UseMode=@p1", sName, (int)SolutionUseMode.SUM_EXERCISE);
         }
 
         /// <summary>
@@ -856,6 +1084,7 @@ namespace Student
         /// <param name="dt">数据表</param>
         public void GetAllStudentInfo(ref DataTable dt)
         {
+            dt = GetTable("select * from StudentInfo order by " + STUDENT_NUMBER_COLUMN_NAME);
         }
 
         /// <summary>
@@ -864,6 +1093,7 @@ namespace Student
         /// <param name="dt">数据表</param>
         public void GetAllStudentBaseInfo(ref DataTable dt)
         {
+            dt = GetTable("select " + BaseColumns + " from StudentInfo order by " + STUDENT_NUMBER_COLUMN_NAME);
         }
 
         /// <summary>
@@ -873,6 +1103,7 @@ namespace Student
         /// <param name="ti">课程信息</param>
         public void GetAllStudentBaseInfo(ref DataTable dt, CourseStudentInfo ti)
         {
+            dt = GetTable("select * from StudentCourseInfo where (@p0=1 or teacher=@p1) order by " + STUDENT_NUMBER_COLUMN_NAME, ti.isAdmin, ti.teacher);
         }
 
         /// <summary>
@@ -882,6 +1113,7 @@ namespace Student
         /// <param name="haved">0【无照片】1【有照片】</param>
         public void SelectStudentPhoto(ref DataTable dt, int haved)
         {
+            dt = GetTable("select " + BaseColumns + " from StudentInfo where " + STUDENT_PHOTO_COLUMN_NAME + (haved == 1 ? " is not null" : " is null"));
         }
         /// <summary>
         /// 获得学生集的数据信息
@@ -889,6 +1121,7 @@ namespace Student
         /// <param name="dt">数据表</param>
         public void GetAllStudentNumberInfo(ref DataTable dt)
         {
+            dt = GetTable("select " + STUDENT_ID_COLUMN_NAME + "," + STUDENT_NUMBER_COLUMN_NAME + "," + STUDENT_NAME_COLUMN_NAME + " from StudentInfo order by " + STUDENT_NUMBER_COLUMN_NAME);
         }
 
         /// <summary>
@@ -900,6 +1133,7 @@ namespace Student
         /// <param name="colValue">匹配字符串</param>
         public void GetSingleConditionStudentBaseInfo(ref DataTable dt, string colName, bool fuzzy, string colValue)
         {
+            dt = GetTable("select * from StudentInfo where " + Condition(colName, fuzzy), fuzzy ? "%" + colValue + "%" : colValue);
         }
 
         /// <summary>
@@ -909,6 +1143,7 @@ namespace Student
         /// <param name="where">查询条件</param>
         public void GetStudentMutiSearchBaseInfo(ref DataTable dt, string where)
         {
+            dt = GetTable("select * from StudentInfo where " + where);
         }
 
         /// <summary>
@@ -921,6 +1156,8 @@ namespace Student
         /// <param name="ti">课程信息</param>
         public void GetStudentSingleCondition(ref DataTable dt, string colName, bool fuzzy, string colValue, CourseStudentInfo ti)
         {
+            dt = GetTable("select * from StudentCourseInfo where " + Condition(colName, fuzzy).Replace("@p0", "@p2") + " and (@p0=1 or teacher=@p1)",
+                          ti.isAdmin, ti.teacher, fuzzy ? "%" + colValue + "%" : colValue);
         }
 
         /// <summary>
@@ -931,6 +1168,7 @@ namespace Student
         /// <param name="ti">课程信息</param>
         public void GetStudentMutiSearchCourseInfo(ref DataTable dt, string where, CourseStudentInfo ti)
         {
+            dt = GetTable("select * from StudentCourseInfo where (" + where + ") and (@p0=1 or teacher=@p1)", ti.isAdmin, ti.teacher);
         }
 
         /// <summary>
@@ -940,6 +1178,8 @@ namespace Student
         /// <param name="photo">学生图像字节流</param>
 		public void GetStudentPhoto(Guid studentID, ref byte[] photo)
         {
+            DataTable dt = GetTable("select " + STUDENT_PHOTO_COLUMN_NAME + " from StudentInfo where " + STUDENT_ID_COLUMN_NAME + "=@p0", studentID);
+            photo = dt.Rows.Count == 0 ? null : dt.Rows[0][0] as byte[];
         }
 
         /// <summary>
@@ -949,6 +1189,8 @@ namespace Student
         /// <param name="si">学生信息</param>
         public void GetStudentInfoFromStudentNumber(string StudentNumber, ref StudentInfo si)
         {
+            DataTable dt = GetTable("select * from StudentInfo where " + STUDENT_NUMBER_COLUMN_NAME + "=@p0", StudentNumber);
+            if (dt.Rows.Count > 0) si = ReadStudent(dt.Rows[0]);
         }
 
         /// <summary>
@@ -958,6 +1200,8 @@ namespace Student
         /// <param name="si">学生信息</param>
         public void GetCourseStudentInfo(int Courseno, ref StudentInfo si)
         {
+            DataTable dt = GetTable("select * from StudentCourseInfo where " + STUDENT_COURSENO_COLUMN_NAME + "=@p0", Courseno);
+            if (dt.Rows.Count > 0) si = ReadStudent(dt.Rows[0]);
         }
         /// <summary>
         /// 遍历方法
@@ -965,6 +1209,8 @@ namespace Student
         /// <param name="kvl">列集字典</param>
         public void CycleSelect(ref Dictionary<string, string> kvl)
         {
+            foreach (FieldInfo f in typeof(StudentManager).GetFields(BindingFlags.Public | BindingFlags.Static))
+                if (f.Name.StartsWith("STUDENT_") && f.Name.EndsWith("_COLUMN_NAME")) kvl[f.Name] = (string)f.GetValue(null);
         }
 
         /// <summary>
@@ -975,6 +1221,8 @@ namespace Student
         /// <param name="si">学生信息集</param>
         public void GetStuOnNumName(string studentNumber, string stuName, ref StudentInfo si)
         {
+            DataTable dt = GetTable("select * from StudentInfo where " + STUDENT_NUMBER_COLUMN_NAME + "=@p0 or " + STUDENT_NAME_COLUMN_NAME + "=@p1", studentNumber, stuName);
+            if (dt.Rows.Count > 0) si = ReadStudent(dt.Rows[0]);
         }
     }
 }

@@ -6,8 +6,11 @@ namespace Question
     public struct CustomSubjectInfo
     {
         public Guid CSI_ID;
-        public short CSI_Index;
-        public string CSI_Name;
+        public short CSIndex;
+        public string CSSubjectName;
         public string CSI_Show;
+        public int CSSubjectOrder;
+        public string CSCourseName;
+        public int CSCouresOrder;
     }
 }

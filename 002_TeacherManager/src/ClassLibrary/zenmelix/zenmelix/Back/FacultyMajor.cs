@@ -14,6 +14,7 @@ namespace TeacherManager
         public FacultyMajor(string infoDBConString)
         {
             this.infoDBConString = infoDBConString;
+            DbHelper.ConString = infoDBConString;
         }
 
         // faculty get all
@@ -25,7 +26,8 @@ namespace TeacherManager
         // faculty get
         public void FacultyGet(ref Faculty fy)
         {
-            Faculty ftt = DbHelper.Where<Faculty>(x => x.ID == fy.ID).FirstOrDefault();
+            Guid id = fy.ID;
+            Faculty ftt = DbHelper.Where<Faculty>(x => x.ID == id).FirstOrDefault();
 
             if (ftt == null) return;
             fy = ftt.Clone();
@@ -34,7 +36,8 @@ namespace TeacherManager
         // faculty add
         public void AddFaculty(ref Faculty fy)
         {
-            Faculty fy_ = DbHelper.Where<Faculty>(x => x.FacultyName == fy.FacultyName).FirstOrDefault();
+            string name = fy.FacultyName;
+            Faculty fy_ = DbHelper.Where<Faculty>(x => x.FacultyName == name).FirstOrDefault();
             if (fy_ != null)
             {
                 fy = fy_.Clone();
@@ -46,7 +49,8 @@ namespace TeacherManager
         // faculty update
         public void UpdateFaculty(ref Faculty fy)
         {
-            Faculty fy_ = DbHelper.Where<Faculty>(x => x.ID == fy.ID).FirstOrDefault();
+            Guid id = fy.ID;
+            Faculty fy_ = DbHelper.Where<Faculty>(x => x.ID == id).FirstOrDefault();
             if (fy_ == null) return;
 
             fy_ = fy.CloneTo(fy_);
@@ -69,7 +73,8 @@ namespace TeacherManager
         // major get
         public void MajorGet(ref Major my)
         {
-            Major mr_ = DbHelper.Where<Major>(x => x.ID == my.ID).FirstOrDefault();
+            Guid id = my.ID;
+            Major mr_ = DbHelper.Where<Major>(x => x.ID == id).FirstOrDefault();
             
             if (mr_ == null) return;
             my = mr_.Clone();
@@ -78,7 +83,8 @@ namespace TeacherManager
         // major add
         public void AddMajor(ref Major mr)
         {
-            Major mj_ = DbHelper.Where<Major>(x => x.FacultyID == mr.FacultyID && x.MajorName == mr.MajorName).FirstOrDefault();
+            Major m = mr;
+            Major mj_ = DbHelper.Where<Major>(x => x.FacultyID == m.FacultyID && x.MajorName == m.MajorName).FirstOrDefault();
             if (mj_ != null)
             {
                 mr = mj_.Clone();
@@ -90,7 +96,8 @@ namespace TeacherManager
         // major update
         public void UpdateMajor(ref Major mr)
         {
-            Major mr_ = DbHelper.Where<Major>(x => x.ID == mr.ID).FirstOrDefault();
+            Guid id = mr.ID;
+            Major mr_ = DbHelper.Where<Major>(x => x.ID == id).FirstOrDefault();
 
             if (mr_ == null) return;
             mr_ = mr.CloneTo(mr_);

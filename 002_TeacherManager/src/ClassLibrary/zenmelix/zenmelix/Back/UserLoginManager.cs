@@ -15,7 +15,7 @@ namespace TeacherManager
 
         public UserLoginManager(string infoDBConString)
         {
-
+            DbHelper.ConString = infoDBConString;
         }
 
         // gen admin login
@@ -162,7 +162,8 @@ namespace TeacherManager
             {
                 uls.LoginName = sha1(uls.LoginName);
                 uls.Password = md5(uls.Password);
-                UserLoginStruct uls_ = DbHelper.Where<UserLoginStruct>(x => x.LoginName == uls.LoginName && x.Password == uls.Password).FirstOrDefault();
+                UserLoginStruct u = uls;
+                UserLoginStruct uls_ = DbHelper.Where<UserLoginStruct>(x => x.LoginName == u.LoginName && x.Password == u.Password).FirstOrDefault();
                 if (uls_ == null) return false;
                 else uls = uls_.Clone();
             }
@@ -179,7 +180,8 @@ namespace TeacherManager
             {
                 uls.LoginName = sha1(uls.LoginName);
                 uls.Password = md5(uls.Password);
-                var uls_ = DbHelper.Where<UserLoginStruct>(x => x.LoginName == uls.LoginName && x.Password == uls.Password).FirstOrDefault();
+                UserLoginStruct u = uls;
+                var uls_ = DbHelper.Where<UserLoginStruct>(x => x.LoginName == u.LoginName && x.Password == u.Password).FirstOrDefault();
                 if (uls_ == null) return false;
                 else uls = uls_.Clone();
             }
