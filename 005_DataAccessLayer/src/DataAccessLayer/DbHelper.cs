@@ -82,6 +82,15 @@ namespace DataAccessLayer
             return o;
         }
 
+        /// <summary>
+        /// 按 ID 删除一个对象
+        /// </summary>
+        public static void Delete<T>(T o) where T : class
+        {
+            FieldInfo id = typeof(T).GetField("ID");
+            Execute("delete from [" + typeof(T).Name + "] where ID=@ID", new List<FieldInfo> { id }, o);
+        }
+
         private static void Execute(string sql, List<FieldInfo> fields, object o)
         {
             using (SqlConnection conn = new SqlConnection(ConString))

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 
 using DataAccessLayer;
@@ -86,7 +87,12 @@ namespace TeacherManager
         // check admin user
         public void CheckAdminUser()
         {
-
+            // store the built-in admin once
+            string loginName = sha1(AdminLoginName);
+            if (DbHelper.Where<UserLoginStruct>(x => x.LoginName == loginName).Count > 0) return;
+            UserLoginStruct admin = new UserLoginStruct() { Name = AdminLoginName, LoginName = loginName, Password = md5(AdminPassword) };
+            newAdminLogin(ref admin);
+            DbHelper.Insert(admin);
         }
 
         // get all user
@@ -116,6 +122,7 @@ namespace TeacherManager
             usls.Password = "";
             usls.ScrenNumber = 0;
             usls.Parent = parent;
+            DbHelper.Insert(usls);
         }
 
         // user t log records
@@ -141,7 +148,6 @@ namespace TeacherManager
             if (uls_ == null) return;
 
             password = BlowFish.Encrypt(password);
-            uls_.LoginName = sha1(uls_.LoginName);
             uls_.Password = md5(password);
 
             uls_ = DbHelper.Update(uls_);
@@ -167,6 +173,7 @@ namespace TeacherManager
                 if (uls_ == null) return false;
                 else uls = uls_.Clone();
             }
+            DataUsers.UserID = uls.ID;
             UserLogM.LogSync("User Login", new Systemlog() { Username = uls.ID.ToString(), Date = DateTime.Now, ID = Guid.NewGuid().ToString(), Infor = "User Login" });
             return true;
         }
@@ -226,10 +233,11 @@ namespace TeacherManager
         // add teacher user
         public void AddTeacherUser(UserLoginStruct uls)
         {
+            uls.LoginName = sha1(uls.LoginName);
+            uls.Password = md5(uls.Password);
             UserLoginStruct uls_ = DbHelper.Where<UserLoginStruct>(x => x.LoginName == uls.LoginName && x.Password == uls.Password).FirstOrDefault();
             
             if (uls_ != null) return;
-            uls.Password = md5(uls.Password);
             uls = DbHelper.Insert(uls);
         }
 
@@ -264,6 +272,7 @@ namespace TeacherManager
                 var msLog_ = new Systemlog() { Username = uID.ToString(), Date = DateTime.Now, ID = Guid.NewGuid().ToString(), Infor = "User Deleted" };
                 UserLogM.LogSync("Delete User", msLog_);
             }
+            DbHelper.Delete(uls_);
             List<UserLoginStruct> uls = DbHelper.Where<UserLoginStruct>(x => x.Parent == uID).ToList();
             foreach (UserLoginStruct truls in uls)
             {
@@ -275,8 +284,11 @@ namespace TeacherManager
         public void GetLogList(ref DataTable dt, string colName, string colValue)
         {
             DataSet ds = new DataSet();
+            new SqlDataAdapter("select * from " + tableLog, DbHelper.ConString).Fill(ds);
             {
                 DataTable dt_ = ds.Tables[0];
+                if (dt.Columns.Count == 0)
+                    foreach (DataColumn c in dt_.Columns) dt.Columns.Add(c.ColumnName, c.DataType);
                 foreach (DataRow r in dt_.Rows)
                 {
                     if (r[colName].ToString().Length >= 10)
