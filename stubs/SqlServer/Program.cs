@@ -1,7 +1,7 @@
 // A stand-in for Microsoft SQL Server, for running the library and its tests here (SQL Server cannot run
 // on these machines). It is a small TDS server on 127.0.0.1 that executes the SQL it receives on SQLite
 // through Microsoft.Data.Sqlite, rewriting the few T-SQL forms the library uses (select top N, getdate(),
-// int identity(1,1) primary key, (max) types, SET ... ON|OFF). It speaks only the part of TDS 7.4 that
+// int identity(1,1) primary key, (max) types, SET ... ON|OFF, table-qualified columns in UPDATE ... SET). It speaks only the part of TDS 7.4 that
 // Mono's System.Data.SqlClient needs: PRELOGIN without TLS, LOGIN7, SQL batches and sp_executesql RPCs.
 // Usage: dotnet run --project stubs/SqlServer -- <port> <database file> [schema file]
 using System;
@@ -280,6 +280,8 @@ static class Program
         sql = Regex.Replace(sql, @"\bint\s+identity\s*\(\s*\d+\s*,\s*\d+\s*\)\s+primary\s+key", "integer primary key autoincrement", RegexOptions.IgnoreCase);
         sql = Regex.Replace(sql, @"\(\s*max\s*\)", "", RegexOptions.IgnoreCase);
         sql = Regex.Replace(sql, @"^\s*set\s+\w+(\s*,\s*\w+)*\s+(on|off)\s*;?", "", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+        Match update = Regex.Match(sql, @"^\s*update\s+(\w+)\s+set\s", RegexOptions.IgnoreCase);
+        if (update.Success) sql = Regex.Replace(sql, @"\b" + update.Groups[1].Value + @"\.", "", RegexOptions.IgnoreCase);
         Match top = Regex.Match(sql, @"^\s*select\s+top\s+(\d+)\s+(.*?)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         return top.Success ? "select " + top.Groups[2].Value + " limit " + top.Groups[1].Value : sql;
     }
