@@ -1,8 +1,8 @@
 // A stand-in for Microsoft SQL Server, for running the library and its tests here (SQL Server cannot run
 // on these machines). It is a small TDS server on 127.0.0.1 that executes the SQL it receives on SQLite
 // through Microsoft.Data.Sqlite, rewriting the few T-SQL forms the library uses (select top N, getdate(),
-// int identity(1,1) primary key, (max) types, SET ... ON|OFF, table-qualified columns in UPDATE ... SET). It speaks only the part of TDS 7.4 that
-// Mono's System.Data.SqlClient needs: PRELOGIN without TLS, LOGIN7, SQL batches and sp_executesql RPCs.
+// int identity(1,1) primary key, (max) types, SET ... ON|OFF, table-qualified columns in UPDATE ... SET).
+// It speaks only the part of TDS 7.4 that Mono's System.Data.SqlClient needs: PRELOGIN without TLS, LOGIN7, SQL batches and sp_executesql RPCs.
 // Usage: dotnet run --project stubs/SqlServer -- <port> <database file> [schema file]
 using System;
 using System.Collections.Generic;
