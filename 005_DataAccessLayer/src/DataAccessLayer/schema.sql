@@ -44,3 +44,6 @@ create table SessionInfo (ID uniqueidentifier primary key, StudentNumber nvarcha
     StartTime datetime, EndTime datetime, LeftTime bigint, State smallint, Score decimal(18,4), HandleScore decimal(18,4), ClientIP nvarchar(50),
     Mac nvarchar(50), ClientName nvarchar(100), ExamTime bigint, StudentAnswer nvarchar(max), StudentContent varbinary(max), GridReport nvarchar(max),
     TeacherID uniqueidentifier, HandleState smallint, Sequence nvarchar(50), Remark nvarchar(max), ClientVersion nvarchar(50), Addition nvarchar(max));
+
+create table ClassificationInfoStruct (classID uniqueidentifier primary key, name nvarchar(200), parentID uniqueidentifier, qGroup smallint,
+    qcGroup int, cTime datetime, isPrivate bit, nodeowner uniqueidentifier, creater nvarchar(50), type int);
