@@ -823,7 +823,7 @@ namespace Student
         public void UpdateStudent(ref StudentInfo si)
         {
             MaskField(ref si);
-            Execute("update StudentInfo set " + SetList(StudentColumns, 2) + " where " + STUDENT_ID_COLUMN_NAME + "=@p0", StudentValues(si));
+            Execute("update StudentInfo set " + SetList(StudentColumns, 1) + " where " + STUDENT_ID_COLUMN_NAME + "=@p0", StudentValues(si));
         }
 
         /// <summary>
@@ -833,7 +833,7 @@ namespace Student
         public void UpdateStudent(ref StudentCourseInfo si)
         {
             MaskField(ref si);
-            Execute("update StudentCourseInfo set " + SetList(CourseColumns, 2) + " where " + STUDENT_ID_COLUMN_NAME + "=@p0", CourseValues(si));
+            Execute("update StudentCourseInfo set " + SetList(CourseColumns, 1) + " where " + STUDENT_ID_COLUMN_NAME + "=@p0", CourseValues(si));
         }
 
         /// <summary>
