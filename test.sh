@@ -8,6 +8,7 @@ work=$(mktemp -d)
 
 dotnet build stubs/SqlServer/SqlServer.csproj -c Release -nologo -v q
 dotnet build tests/Enterprise.Tests.csproj -c Release -nologo -v q
+dotnet build example/Example.csproj -c Release -nologo -v q
 
 dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll "$port" "$work/exam.sqlite" \
     005_DataAccessLayer/src/DataAccessLayer/schema.sql > "$work/server.log" 2>&1 &
