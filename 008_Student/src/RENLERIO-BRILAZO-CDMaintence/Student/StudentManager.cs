@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using NPOI.SS.UserModel;
 using DataAccessLayer;
 using Encryption;
 using Question;
@@ -302,9 +304,9 @@ namespace Student
             Func<string, string> s = c => r.Table.Columns.Contains(c) && r[c] != DBNull.Value ? Convert.ToString(r[c]) : "";
             StudentInfo si = new StudentInfo
             {
-                StudentID = (Guid)r[STUDENT_ID_COLUMN_NAME], StudentNumber = s(STUDENT_NUMBER_COLUMN_NAME), Name = s(STUDENT_NAME_COLUMN_NAME),
+                StudentID = r.Table.Columns.Contains(STUDENT_ID_COLUMN_NAME) ? (Guid)r[STUDENT_ID_COLUMN_NAME] : Guid.Empty, StudentNumber = s(STUDENT_NUMBER_COLUMN_NAME), Name = s(STUDENT_NAME_COLUMN_NAME),
                 College = s(STUDENT_COLLEGE_COLUMN_NAME), Faculty = s(STUDENT_FACULTY_COLUMN_NAME), Class = s(STUDENT_CLASS_COLUMN_NAME),
-                Password = s(STUDENT_PASSWORD_COLUMN_NAME), Photo = r[STUDENT_PHOTO_COLUMN_NAME] as byte[], GradeNo = s(STUDENT_GRADENO_COLUMN_NAME),
+                Password = s(STUDENT_PASSWORD_COLUMN_NAME), Photo = r.Table.Columns.Contains(STUDENT_PHOTO_COLUMN_NAME) ? r[STUDENT_PHOTO_COLUMN_NAME] as byte[] : null, GradeNo = s(STUDENT_GRADENO_COLUMN_NAME),
                 Acayear = s(STUDENT_ACAYEAR_COLUMN_NAME), Examsem = s(STUDENT_EXAMSEM_COLUMN_NAME), Roomno = s(STUDENT_ROOMNO_COLUMN_NAME),
                 Courseno = s(STUDENT_COURSENO_COLUMN_NAME), Coursename = s(STUDENT_COURSENAME_COLUMN_NAME), Cteacher = s(STUDENT_CTEACHER_COLUMN_NAME),
                 Campus = s(STUDENT_CAMPUS_COLUMN_NAME), Accfor = s(STUDENT_ACCFOR_COLUMN_NAME), ClassType = s(STUDENT_CLASSTYPE_COLUMN_NAME),
@@ -317,6 +319,83 @@ namespace Student
             si.campus = si.Campus;
             si.roomno = si.Roomno;
             return si;
+        }
+
+        /// <summary>
+        /// 学生信息转为课程学生信息
+        /// </summary>
+        private static StudentCourseInfo ToCourseStudent(StudentInfo si)
+        {
+            int courseNo;
+            int.TryParse(si.Courseno, out courseNo);
+            return new StudentCourseInfo
+            {
+                StudentID = si.StudentID, StudentNumber = si.StudentNumber, Name = si.Name, College = si.College, Faculty = si.Faculty, Class = si.Class,
+                Password = si.Password, Photo = si.Photo, ClassType = si.ClassType, techclass = si.techclass, cteacher = si.cteacher, tasknum = si.tasknum,
+                coursenum = si.coursenum, coursename = si.coursename, gradeno = si.gradeno, semester = si.semester, campus = si.campus, roomno = si.roomno,
+                CourseNo = courseNo
+            };
+        }
+
+        /// <summary>
+        /// 照片文件的扩展名
+        /// </summary>
+        private static readonly string[] PhotoExtensions = { ".jpg", ".jpeg", ".png", ".bmp", ".gif" };
+
+        /// <summary>
+        /// 读取Excel第一个工作表，首行为列名
+        /// </summary>
+        private static DataSet ReadFirstSheet(string xlsFile)
+        {
+            DataSet ds = new DataSet();
+            DataTable dt = ds.Tables.Add();
+            DataFormatter formatter = new DataFormatter(CultureInfo.InvariantCulture);
+            using (FileStream fs = File.OpenRead(xlsFile))
+            {
+                ISheet sheet = WorkbookFactory.Create(fs).GetSheetAt(0);
+                IRow header = sheet.GetRow(sheet.FirstRowNum);
+                List<int> cells = header.Cells.Where(c => formatter.FormatCellValue(c).Trim() != "").Select(c => c.ColumnIndex).ToList();
+                foreach (int c in cells) dt.Columns.Add(formatter.FormatCellValue(header.GetCell(c)).Trim());
+                for (int i = sheet.FirstRowNum + 1; i <= sheet.LastRowNum; i++)
+                {
+                    IRow row = sheet.GetRow(i);
+                    if (row == null) continue;
+                    dt.Rows.Add(cells.Select(c => (object)formatter.FormatCellValue(row.GetCell(c)).Trim()).ToArray());
+                }
+            }
+            return ds;
+        }
+
+        /// <summary>
+        /// Excel文件是否含有这些列
+        /// </summary>
+        private static bool HasColumns(string xlsFile, params string[] columns)
+        {
+            DataColumnCollection fileColumns = ReadFirstSheet(xlsFile).Tables[0].Columns;
+            return columns.All(fileColumns.Contains);
+        }
+
+        /// <summary>
+        /// 逐行导入，触发导入前、导入中与导入错误事件；没有学号的行为错误
+        /// </summary>
+        private void Inport(DataTable infoDataTable, Action<DataRow> store)
+        {
+            BeforeInport?.Invoke(this, new BeforeInportEvent { InportStudentCount = infoDataTable.Rows.Count });
+            int count = 0;
+            for (int i = 0; i < infoDataTable.Rows.Count; i++)
+            {
+                try
+                {
+                    if (Convert.ToString(infoDataTable.Rows[i][STUDENT_NUMBER_COLUMN_NAME]).Trim() == "") throw new InvalidDataException("没有学号");
+                    store(infoDataTable.Rows[i]);
+                }
+                catch (Exception e)
+                {
+                    InportError?.Invoke(this, new InportErrorEvent { ErrorInfo = "第" + (i + 1) + "行: " + e.Message });
+                    continue;
+                }
+                Inporting?.Invoke(this, new InportingEvent { ListCount = infoDataTable.Rows.Count, InportCount = ++count });
+            }
         }
 
         /// <summary>
@@ -417,6 +496,8 @@ namespace Student
         /// <param name="columnCollection">学生数据表列集合</param>
         private void AddMoreInfoColumns(DataColumnCollection columnCollection)
         {
+            foreach (string column in StudentColumns.Select(c => c.Trim('[', ']')))
+                if (!columnCollection.Contains(column) && column != STUDENT_ID_COLUMN_NAME && column != STUDENT_PHOTO_COLUMN_NAME) columnCollection.Add(column);
         }
 
         /// <summary>
@@ -425,6 +506,8 @@ namespace Student
         /// <param name="columnCollection">学生数据表列集合</param>
         private void AddMoreInfoColumns_Course(DataColumnCollection columnCollection)
         {
+            foreach (string column in CourseColumns.Select(c => c.Trim('[', ']')))
+                if (!columnCollection.Contains(column) && column != STUDENT_ID_COLUMN_NAME && column != STUDENT_PHOTO_COLUMN_NAME) columnCollection.Add(column);
         }
 
         /// <summary>
@@ -481,7 +564,7 @@ namespace Student
         /// <returns>Excel中的学生信息</returns>
         public DataSet ReadXlsStudentInfo(string xlsFile)
         {
-            return null;
+            return ReadFirstSheet(xlsFile);
         }
 
         /// <summary>
@@ -491,7 +574,7 @@ namespace Student
         /// <returns>合法true,否则false</returns>
         public bool CheckColumns(string xlsFile)
         {
-            return true;
+            return HasColumns(xlsFile, STUDENT_NUMBER_COLUMN_NAME, STUDENT_NAME_COLUMN_NAME);
         }
 
         /// <summary>
@@ -501,7 +584,7 @@ namespace Student
         /// <returns>Excel中的学生成绩信息</returns>
         public DataSet ReadXlsExamStudent(string xlsFile)
         {
-            return null;
+            return ReadFirstSheet(xlsFile);
         }
 
         /// <summary>
@@ -511,7 +594,7 @@ namespace Student
         /// <returns>Excel中的学生成绩信息</returns>
         public DataSet ReadXlsExamStudentNumber(string xlsFile)
         {
-            return null;
+            return ReadFirstSheet(xlsFile);
         }
 
         /// <summary>
@@ -521,7 +604,7 @@ namespace Student
         /// <returns>合法true,否则false</returns>
         public bool CheckExamFileColumns(string xlsFile)
         {
-            return true;
+            return HasColumns(xlsFile, STUDENT_NUMBER_COLUMN_NAME, STUDENT_NAME_COLUMN_NAME, STUDENT_COURSENAME_COLUMN_NAME);
         }
 
         /// <summary>
@@ -531,7 +614,7 @@ namespace Student
         /// <returns>合法true,否则false</returns>
         public bool CheckExamFileStudentNumberColumns(string xlsFile)
         {
-            return true;
+            return HasColumns(xlsFile, STUDENT_NUMBER_COLUMN_NAME);
         }
 
         /// <summary>
@@ -541,6 +624,22 @@ namespace Student
         /// <param name="iesss">学号相同处理方式</param>
         public void InportStudentinfo(DataTable infoDataTable, InportExportStudentSameNumberState iesss)
         {
+            AddMoreInfoColumns(infoDataTable.Columns);
+            Inport(infoDataTable, r =>
+            {
+                StudentInfo si = ReadStudent(r);
+                StudentInfo stored = new StudentInfo();
+                GetStudentInfoFromStudentNumber(si.StudentNumber, ref stored);
+                if (stored.StudentID == Guid.Empty)
+                {
+                    AddStudent(ref si);
+                }
+                else if (iesss == InportExportStudentSameNumberState.ToCover)
+                {
+                    si.StudentID = stored.StudentID;
+                    UpdateStudent(ref si);
+                }
+            });
         }
 
         /// <summary>
@@ -551,6 +650,22 @@ namespace Student
         /// <param name="ti">课程信息</param>
         public void InportStudentCourseinfo(DataTable infoDataTable, InportExportStudentSameNumberState iesss, CourseStudentInfo ti)
         {
+            AddMoreInfoColumns_Course(infoDataTable.Columns);
+            Inport(infoDataTable, r =>
+            {
+                StudentCourseInfo si = ToCourseStudent(ReadStudent(r));
+                DataTable stored = GetTable("select " + STUDENT_ID_COLUMN_NAME + " from StudentCourseInfo where " + STUDENT_NUMBER_COLUMN_NAME + "=@p0 and teacher=@p1", si.StudentNumber, ti.teacher);
+                if (stored.Rows.Count == 0)
+                {
+                    AddStudent(ref si);
+                    Execute("update StudentCourseInfo set teacher=@p0, examsem=@p1 where " + STUDENT_ID_COLUMN_NAME + "=@p2", ti.teacher, ti.examsem, si.StudentID);
+                }
+                else if (iesss == InportExportStudentSameNumberState.ToCover)
+                {
+                    si.StudentID = (Guid)stored.Rows[0][0];
+                    UpdateStudent(ref si);
+                }
+            });
         }
 
         /// <summary>
@@ -560,6 +675,7 @@ namespace Student
         /// <param name="iesss">学号相同处理方式</param>
         public void InportStudentNumber(DataTable infoDataTable, InportExportStudentSameNumberState iesss)
         {
+            InportStudentinfo(infoDataTable, iesss);
         }
 
         /// <summary>
@@ -570,6 +686,7 @@ namespace Student
         /// <param name="ti">课程信息</param>
         public void InportStudentNumberCourse(DataTable infoDataTable, InportExportStudentSameNumberState iesss, CourseStudentInfo ti)
         {
+            InportStudentCourseinfo(infoDataTable, iesss, ti);
         }
 
         /// <summary>
@@ -687,6 +804,24 @@ namespace Student
         /// <param name="iesss">学号相同处理方式</param>
         public void InportStudentPhoto(string PhotoFolderPath, int prefixLength, InportExportStudentSameNumberState iesss)
         {
+            string[] photoFiles = Directory.GetFiles(DelPathEndSplitChar(PhotoFolderPath))
+                                           .Where(f => PhotoExtensions.Contains(Path.GetExtension(f).ToLowerInvariant())).OrderBy(f => f).ToArray();
+            BeforeInport?.Invoke(this, new BeforeInportEvent { InportStudentCount = photoFiles.Length });
+            int count = 0;
+            foreach (string file in photoFiles)
+            {
+                string name = GetFileNameWithoutExt(Path.GetFileName(file));
+                StudentInfo si = new StudentInfo();
+                if (name.Length > prefixLength) GetStudentInfoFromStudentNumber(name.Substring(prefixLength), ref si);
+                if (si.StudentID == Guid.Empty)
+                {
+                    InportError?.Invoke(this, new InportErrorEvent { ErrorInfo = Path.GetFileName(file) + ": 没有该学号的学生" });
+                    continue;
+                }
+                if (si.Photo == null || iesss == InportExportStudentSameNumberState.ToCover)
+                    Execute("update StudentInfo set " + STUDENT_PHOTO_COLUMN_NAME + "=@p0 where " + STUDENT_ID_COLUMN_NAME + "=@p1", File.ReadAllBytes(file), si.StudentID);
+                Inporting?.Invoke(this, new InportingEvent { ListCount = photoFiles.Length, InportCount = ++count });
+            }
         }
 
         /// <summary>
@@ -696,7 +831,8 @@ namespace Student
         /// <returns>文件名</returns>
         private string GetFileNameWithoutExt(string fileNameStringWithExt)
         {
-            return null;
+            int dot = fileNameStringWithExt.LastIndexOf('.');
+            return dot < 0 ? fileNameStringWithExt : fileNameStringWithExt.Substring(0, dot);
         }
 
         /// <summary>
@@ -706,7 +842,7 @@ namespace Student
         /// <returns>文件夹绝对路径</returns>
         private string DelPathEndSplitChar(string path)
         {
-            return null;
+            return path.TrimEnd('\\', '/');
         }
 
         /// <summary>
