@@ -47,3 +47,10 @@ create table SessionInfo (ID uniqueidentifier primary key, StudentNumber nvarcha
 
 create table ClassificationInfoStruct (classID uniqueidentifier primary key, name nvarchar(200), parentID uniqueidentifier, qGroup smallint,
     qcGroup int, cTime datetime, isPrivate bit, nodeowner uniqueidentifier, creater nvarchar(50), type int);
+
+create table PaperInfo (ID uniqueidentifier primary key, RuleID uniqueidentifier, SolutionID uniqueidentifier, paperData nvarchar(max),
+    locked bit, ABPaper nvarchar(10), Sequence nvarchar(50), PaperName nvarchar(200));
+
+-- the question types of a paper rule (PaperInfo.RuleID), one row a Solution.PaperRule
+create table PaperRule (RuleID uniqueidentifier, prName nvarchar(100), qType smallint, qgType smallint, cqgType smallint, BloomMain int,
+    BloomSub int, qScore real, qCount int, qDiff real, ClassID uniqueidentifier, MakePaperUse bit, qct smallint);

@@ -399,6 +399,74 @@ namespace Student
         }
 
         /// <summary>
+        /// 导出班级形式对应的列，不分班为""
+        /// </summary>
+        private static string ClassColumn(ExportClassStyle classStyle)
+        {
+            switch (classStyle)
+            {
+                case ExportClassStyle.ECS_COLLEGE: return STUDENT_COLLEGE_COLUMN_NAME;
+                case ExportClassStyle.ECS_FACULTY: return STUDENT_FACULTY_COLUMN_NAME;
+                case ExportClassStyle.ECS_CLASS: return STUDENT_CLASS_COLUMN_NAME;
+                case ExportClassStyle.ECS_COURSENO: return STUDENT_COURSENO_COLUMN_NAME;
+                case ExportClassStyle.ECS_COURSENAME: return STUDENT_COURSENAME_COLUMN_NAME;
+                case ExportClassStyle.ECS_CTEACHER: return STUDENT_CTEACHER_COLUMN_NAME;
+                default: return "";
+            }
+        }
+
+        /// <summary>
+        /// 总分：机考成绩（scoreIsSum 时为各题型得分之和，否则为 Score 列）按占比 ps（百分数）计入，自定义计算（css.SumScore）时按 css.jkScale；
+        /// 融合（scoremerge）时加上各融合套卷成绩乘其比例 scale（百分数）；缺考（没有成绩）记为 js；
+        /// 启用选题限制（sss.Used）时，机考成绩低于 JSPassScore 的记为 SecondScore
+        /// </summary>
+        private static float TotalScore(DataRow r, List<string> qtypes, bool scoreIsSum, float ps, float js, bool scoremerge, List<MergeSolution> mslist, SumScoreSet sss, CustomSumScore css)
+        {
+            List<object> scores = (scoreIsSum ? qtypes : new List<string> { "Score" }).Where(r.Table.Columns.Contains).Select(c => r[c]).Where(v => v != DBNull.Value).ToList();
+            if (scores.Count == 0) return js;
+            float exam = scores.Sum(v => Convert.ToSingle(v, CultureInfo.InvariantCulture));
+            if (sss.Used && exam < sss.JSPassScore) return sss.SecondScore;
+            float total = exam * (css.SumScore ? css.jkScale : ps) / 100f;
+            if (scoremerge)
+                total += mslist.Where(ms => r.Table.Columns.Contains(ms.Name) && r[ms.Name] != DBNull.Value)
+                               .Sum(ms => Convert.ToSingle(r[ms.Name], CultureInfo.InvariantCulture) * ms.scale / 100f);
+            return total;
+        }
+
+        /// <summary>
+        /// 导出的各行，触发导出前、导出中与导出错误事件；出错的行为 null
+        /// </summary>
+        private List<object[]> ExportRows(DataTable infoDataTable, Func<DataRow, object[]> row)
+        {
+            BeforeExport?.Invoke(this, new BeforeInportEvent { InportStudentCount = infoDataTable.Rows.Count });
+            List<object[]> rows = new List<object[]>();
+            int count = 0;
+            foreach (DataRow r in infoDataTable.Rows)
+            {
+                try
+                {
+                    rows.Add(row(r));
+                }
+                catch (Exception e)
+                {
+                    rows.Add(null);
+                    ExportError?.Invoke(this, new InportErrorEvent { ErrorInfo = "第" + rows.Count + "行: " + e.Message });
+                    continue;
+                }
+                Exporting?.Invoke(this, new InportingEvent { ListCount = infoDataTable.Rows.Count, InportCount = ++count });
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// CSV字段，含逗号、引号或换行时加引号
+        /// </summary>
+        private static string CsvField(string value)
+        {
+            return value.IndexOfAny(new[] { ',', '"', '\n', '\r' }) < 0 ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
+        }
+
+        /// <summary>
         /// 把空的字符串字段置为""
         /// </summary>
         private static void MaskStrings(object boxed)
@@ -698,6 +766,10 @@ namespace Student
         /// <param name="classKey">分类关键字</param>
         public void GetExportClass(ref DataTable infoDataTable, ref List<string> tableNameList, ExportClassStyle classStyle, ref string classKey)
         {
+            classKey = ClassColumn(classStyle);
+            string key = classKey;
+            tableNameList = key == "" ? new List<string> { "成绩" }
+                            : infoDataTable.Rows.Cast<DataRow>().Select(r => Convert.ToString(r[key])).Distinct().OrderBy(n => n).ToList();
         }
 
         /// <summary>
@@ -711,6 +783,17 @@ namespace Student
         /// <param name="qtypeList">题型集合</param>
         public void GetColumnsString(Guid solutionID, ref Dictionary<string, string> columns, ref string excelColumns, ref string excelCreateColuns, bool usePSS, ref List<string> qtypeList)
         {
+            qtypeList = GetTable("select r.prName from PaperRule r join PaperInfo p on p.RuleID=r.RuleID where p.SolutionID=@p0 and (@p1=1 or r.MakePaperUse=1) order by r.qType, r.prName", solutionID, usePSS)
+                        .Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])).Distinct().ToList();
+            columns = new Dictionary<string, string>
+            {
+                { STUDENT_NUMBER_COLUMN_NAME, "学号" }, { STUDENT_NAME_COLUMN_NAME, "姓名" }, { STUDENT_COLLEGE_COLUMN_NAME, "院" },
+                { STUDENT_FACULTY_COLUMN_NAME, "系" }, { STUDENT_CLASS_COLUMN_NAME, "班级" }
+            };
+            foreach (string qtype in qtypeList) columns[qtype] = GetExcelRealshortColumns(qtype);
+            columns["Score"] = "成绩";
+            excelColumns = string.Join(",", columns.Values.Select(c => "[" + c + "]"));
+            excelCreateColuns = string.Join(",", columns.Values.Select(c => "[" + c + "] nvarchar(255)"));
         }
 
         /// <summary>
@@ -720,7 +803,7 @@ namespace Student
         /// <returns>正常者返回true,否则false</returns>
         private bool IsNormalQuestion(string qtype)
         {
-            return true;
+            return !string.IsNullOrEmpty(qtype) && subStr(qtype) == "";
         }
 
         /// <summary>
@@ -735,6 +818,11 @@ namespace Student
         ///  <param name="mslist">融合试卷列表</param>
         public void GetColumnsVarietyString(Guid solutionID, ref Dictionary<string, string> columns, ref string excelColumns, ref string excelCreateColumns, ref string elColumns, ref string ceColumns, ref List<string> qTypeList, bool merge, List<MergeSolution> mslist)
         {
+            GetColumnsString(solutionID, ref columns, ref excelColumns, ref excelCreateColumns, true, ref qTypeList);
+            List<string> variety = qTypeList.Where(IsNormalQuestion).Select(q => GetExcelRealshortColumns(q + "得分率")).ToList();
+            if (merge) variety.AddRange(mslist.Select(ms => GetExcelRealshortColumns(ms.Name)));
+            elColumns = string.Join(",", variety.Select(c => "[" + c + "]"));
+            ceColumns = string.Join(",", variety.Select(c => "[" + c + "] nvarchar(255)"));
         }
 
         /// <summary>
@@ -744,7 +832,7 @@ namespace Student
         /// <returns>题号</returns>
         public string subStr(string strName)
         {
-            return null;
+            return System.Text.RegularExpressions.Regex.Match(strName ?? "", @"\d+").Value;
         }
 
         /// <summary>
@@ -753,7 +841,7 @@ namespace Student
         /// <param name="columnName">原Excel中的列名</param>
         /// <returns>小于65个字符的列名</returns>
         private string GetExcelRealshortColumns(string columnName){
-            return null;
+            return columnName.Length < 65 ? columnName : columnName.Substring(0, 64);
         }
 
         /// <summary>
@@ -776,6 +864,41 @@ namespace Student
         public void ExportStudentInfo(DataTable infoDataTable, ref Dictionary<string, string> columns, ExportClassStyle classStyle,
                                       string xlsFile, Guid solutionID, bool usePSS, bool scoreIsSum, bool ShowQS, float ps, float js, bool scoremerge, List<MergeSolution> mslist, SumScoreSet sss, CustomSumScore css)
         {
+            List<string> classes = null, qtypes = null;
+            string classKey = "", excelColumns = "", excelCreate = "";
+            GetExportClass(ref infoDataTable, ref classes, classStyle, ref classKey);
+            Dictionary<string, string> solutionColumns = null;
+            GetColumnsString(solutionID, ref solutionColumns, ref excelColumns, ref excelCreate, usePSS, ref qtypes);
+            List<string> headers = columns.Values.Concat(new[] { "总分" }).ToList();
+            bool showTime = ShowQS && infoDataTable.Columns.Contains("EndTime");
+            if (showTime) headers.Add("交卷时间");
+            IWorkbook book = xlsFile.EndsWith(".xls", StringComparison.OrdinalIgnoreCase) ? (IWorkbook)new NPOI.HSSF.UserModel.HSSFWorkbook() : new NPOI.XSSF.UserModel.XSSFWorkbook();
+            Dictionary<string, string> cols = columns;
+            List<object[]> rows = ExportRows(infoDataTable, r =>
+            {
+                object[] values = cols.Keys.Select(c => r.Table.Columns.Contains(c) ? r[c] : null)
+                                      .Concat(new object[] { TotalScore(r, qtypes, scoreIsSum, ps, js, scoremerge, mslist, sss, css) }).ToArray();
+                return showTime ? values.Concat(new[] { r["EndTime"] }).ToArray() : values;
+            });
+            foreach (string className in classes)
+            {
+                ISheet sheet = book.CreateSheet(className == "" ? "-" : className);
+                IRow header = sheet.CreateRow(0);
+                for (int i = 0; i < headers.Count; i++) header.CreateCell(i).SetCellValue(headers[i]);
+                for (int i = 0; i < infoDataTable.Rows.Count; i++)
+                {
+                    if (rows[i] == null || (classKey != "" && Convert.ToString(infoDataTable.Rows[i][classKey]) != className)) continue;
+                    IRow row = sheet.CreateRow(sheet.LastRowNum + 1);
+                    for (int j = 0; j < rows[i].Length; j++)
+                    {
+                        object v = rows[i][j];
+                        if (v is float || v is double || v is decimal || v is int || v is long || v is short) row.CreateCell(j).SetCellValue(Convert.ToDouble(v));
+                        else row.CreateCell(j).SetCellValue(v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss") : Convert.ToString(v));
+                    }
+                }
+            }
+            using (FileStream fs = File.Create(xlsFile)) book.Write(fs);
+            ExportOver?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -794,6 +917,20 @@ namespace Student
         public void ExportStudentCsvInfo(DataTable infoDataTable, ref Dictionary<string, string> columns,
                                       string CsvFile, Guid solutionID, bool usePSS, bool scoreIsSum, float ps, float js, SumScoreSet sss, CustomSumScore css)
         {
+            List<string> qtypes = null;
+            string excelColumns = "", excelCreate = "";
+            Dictionary<string, string> solutionColumns = null;
+            GetColumnsString(solutionID, ref solutionColumns, ref excelColumns, ref excelCreate, usePSS, ref qtypes);
+            Dictionary<string, string> cols = columns;
+            List<object[]> rows = ExportRows(infoDataTable, r => cols.Keys.Select(c => r.Table.Columns.Contains(c) ? r[c] : null)
+                                                                 .Concat(new object[] { TotalScore(r, qtypes, scoreIsSum, ps, js, false, null, sss, css) }).ToArray());
+            using (StreamWriter writer = new StreamWriter(CsvFile, false, System.Text.Encoding.UTF8))
+            {
+                writer.WriteLine(string.Join(",", columns.Values.Concat(new[] { "总分" }).Select(CsvField)));
+                foreach (object[] row in rows.Where(r => r != null))
+                    writer.WriteLine(string.Join(",", row.Select(v => CsvField(Convert.ToString(v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss") : v, CultureInfo.InvariantCulture)))));
+            }
+            ExportOver?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
