@@ -54,3 +54,5 @@ create table PaperInfo (ID uniqueidentifier primary key, RuleID uniqueidentifier
 -- the question types of a paper rule (PaperInfo.RuleID), one row a Solution.PaperRule
 create table PaperRule (RuleID uniqueidentifier, prName nvarchar(100), qType smallint, qgType smallint, cqgType smallint, BloomMain int,
     BloomSub int, qScore real, qCount int, qDiff real, ClassID uniqueidentifier, MakePaperUse bit, qct smallint);
+
+create table StuTLog (SessionID uniqueidentifier, StudentNumber nvarchar(50), ExamSolution uniqueidentifier, LogContent nvarchar(max), LogFile varbinary(max));

@@ -467,6 +467,23 @@ namespace Student
         }
 
         /// <summary>
+        /// 按班级导出答卷时学生所在的文件夹名
+        /// </summary>
+        private static string PackageClass(DataRow student, DataRow session, ExportPackageClassStyle epcs)
+        {
+            switch (epcs)
+            {
+                case ExportPackageClassStyle.EPCS_COLLEGE: return Convert.ToString(student[STUDENT_COLLEGE_COLUMN_NAME]);
+                case ExportPackageClassStyle.EPCS_FACULTY:
+                    return Convert.ToString(student[student.Table.Columns.Contains(STUDENT_FAULTY_COLUMN_NAME) ? STUDENT_FAULTY_COLUMN_NAME : STUDENT_FACULTY_COLUMN_NAME]);
+                case ExportPackageClassStyle.EPCS_CLASS: return Convert.ToString(student[STUDENT_CLASS_COLUMN_NAME]);
+                case ExportPackageClassStyle.EPCS_COURSENO: return Convert.ToString(student[STUDENT_COURSENO_COLUMN_NAME]);
+                case ExportPackageClassStyle.EPCS_CTEACHER: return Convert.ToString(student[STUDENT_CTEACHER_COLUMN_NAME]);
+                default: return Convert.ToString(session["PaperNum"]);
+            }
+        }
+
+        /// <summary>
         /// 把空的字符串字段置为""
         /// </summary>
         private static void MaskStrings(object boxed)
@@ -612,17 +629,25 @@ namespace Student
 
         private string ConvertText(string text)
         {
-            return null;
+            System.Text.StringBuilder rtf = new System.Text.StringBuilder();
+            foreach (char c in text)
+            {
+                if (c == '\\' || c == '{' || c == '}') rtf.Append('\\').Append(c);
+                else if (c == '\n') rtf.Append("\\par\r\n");
+                else if (c > 127) rtf.Append("\\u").Append((int)(short)c).Append('?');
+                else rtf.Append(c);
+            }
+            return rtf.ToString();
         }
 
         private string FormatText(string text)
         {
-            return null;
+            return "\\pard\\sa200\\sl276\\slmult1\\lang2052\\f0\\fs22 " + ConvertText(text) + "\\par\r\n";
         }
 
         private string CleanText(string text)
         {
-            return null;
+            return new string((text ?? "").Replace("\r\n", "\n").Where(c => c == '\n' || c == '\t' || !char.IsControl(c)).ToArray()).Trim();
         }
 
         /// <summary>
@@ -1003,6 +1028,49 @@ namespace Student
                      string solutionName, bool PaperTitleScore, bool PaperQuestionScore, bool TLogOption, bool byclass,
                      ExportPackageClassStyle epcs, bool UnRar, Guid solutionID, bool exportPaper, bool exportExamDir)
         {
+            string root = exportExamDir ? Path.Combine(folderPath, DirName) : folderPath;
+            Directory.CreateDirectory(root);
+            StudentManager exam = new StudentManager(examConnString);
+            foreach (DataRow student in sDT.Rows)
+            {
+                string number = Convert.ToString(student[STUDENT_NUMBER_COLUMN_NAME]);
+                DataTable sessions = exam.GetTable("select s.ID, s.Score, s.PaperNum, p.paperData, p.RuleID from SessionInfo s left join PaperInfo p on p.SolutionID=s.ExamSolution and p.Sequence=s.PaperNum"
+                                                   + " where s.ExamSolution=@p0 and s.StudentNumber=@p1 order by s.StartTime desc", solutionID, number);
+                if (sessions.Rows.Count == 0) continue;
+                DataRow session = sessions.Rows[0];
+                string folder = byclass ? Path.Combine(root, PackageClass(student, session, epcs)) : root;
+                Directory.CreateDirectory(folder);
+                string baseName = Path.Combine(folder, number + "_" + Convert.ToString(student[STUDENT_NAME_COLUMN_NAME]));
+                if (exportPaper)
+                {
+                    string paper = PAPER_TITLE.Replace(PAPER_TITLE_SOLUTIONNAME, ConvertText(solutionName)).Replace(PAPER_TITLE_STUDENTNUMBER, ConvertText(number))
+                                              .Replace(PAPER_TITLE_STUDENTNAME, ConvertText(Convert.ToString(student[STUDENT_NAME_COLUMN_NAME])))
+                                              .Replace(PAPER_TITLE_SCORE, PaperTitleScore ? Convert.ToString(session["Score"], CultureInfo.InvariantCulture) : "");
+                    System.Text.StringBuilder body = new System.Text.StringBuilder(paper.Substring(0, paper.LastIndexOf('}')));
+                    foreach (DataRow rule in exam.GetTable("select prName, qCount, qScore from PaperRule where RuleID=@p0 order by qType, prName", session["RuleID"]).Rows)
+                    {
+                        string type = Convert.ToString(rule["prName"]);
+                        if (PaperQuestionScore) type += " (" + PAPER_QUESTION_QUESTIONSCORECOUNT + ", " + PAPER_QUESTION_SCORE + ")";
+                        body.Append(PAPER_QUESTION_TITLE.Replace(PAPER_QUESTION_QUESTIONTYPE, ConvertText(type))
+                                                        .Replace(PAPER_QUESTION_QUESTIONSCORECOUNT, Convert.ToString(rule["qCount"]))
+                                                        .Replace(PAPER_QUESTION_SCORE, Convert.ToString(Convert.ToSingle(rule["qCount"]) * Convert.ToSingle(rule["qScore"]), CultureInfo.InvariantCulture)));
+                    }
+                    body.Append("\\par\r\n").Append(FormatText(CleanText(session["paperData"] as string))).Append("}");
+                    WriteByteToFile(System.Text.Encoding.ASCII.GetBytes(body.ToString()), ChangeFileExtension(baseName, "rtf"));
+                }
+                if (!TLogOption) continue;
+                foreach (DataRow log in exam.GetTable("select * from StuTLog where ExamSolution=@p0 and StudentNumber=@p1", solutionID, number).Rows)
+                {
+                    string ret = "";
+                    string logFile = GetFileName(baseName, (Guid)log["SessionID"], "log", ref ret);
+                    WriteByteToFile(log["LogFile"] as byte[] ?? System.Text.Encoding.UTF8.GetBytes(Convert.ToString(log["LogContent"])), logFile);
+                }
+            }
+            if (!UnRar) return;
+            string package = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");
+            new ICSharpCode.SharpZipLib.Zip.FastZip { Password = solutionID.ToString("N") }.CreateZip(package, root, true, null);
+            Directory.Delete(root, true);
+            MoveFile(package, root + ".zip");
         }
 
         /// <summary>
@@ -1013,7 +1081,19 @@ namespace Student
         /// <returns>成功返回true,否则返回false</returns>
         public static bool WriteByteToFile(byte[] pReadByte, string fileName)
         {
-            return true;
+            try
+            {
+                File.WriteAllBytes(fileName, pReadByte);
+                return true;
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
@@ -1026,7 +1106,8 @@ namespace Student
         /// <returns>原文件路径_唯一标识符.扩展名</returns>
         private string GetFileName(string fname, Guid gID, string ext, ref string ret)
         {
-            return null;
+            ret = gID.ToString();
+            return fname + "_" + ret + "." + ext;
         }
 
         /// <summary>
@@ -1037,11 +1118,13 @@ namespace Student
         /// <returns>新的文件名称</returns>
         private string ChangeFileExtension(string fileName, string extensionName)
         {
-            return null;
+            return Path.ChangeExtension(fileName, extensionName);
         }
 
         private static void MoveFile(string sourceFile, string targetFile)
         {
+            if (File.Exists(targetFile)) File.Delete(targetFile);
+            File.Move(sourceFile, targetFile);
         }
 
         /// <summary>
