@@ -416,6 +416,15 @@ namespace Student
         }
 
         /// <summary>
+        /// 套卷各试卷的题型（usePSS 时含选做的题型）
+        /// </summary>
+        private List<string> QuestionTypes(Guid solutionID, bool usePSS)
+        {
+            return GetTable("select r.prName from PaperRule r join PaperInfo p on p.RuleID=r.RuleID where p.SolutionID=@p0 and (@p1=1 or r.MakePaperUse=1) order by r.qType, r.prName", solutionID, usePSS)
+                   .Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])).Distinct().ToList();
+        }
+
+        /// <summary>
         /// 总分：机考成绩（scoreIsSum 时为各题型得分之和，否则为 Score 列）按占比 ps（百分数）计入，自定义计算（css.SumScore）时按 css.jkScale；
         /// 融合（scoremerge）时加上各融合套卷成绩乘其比例 scale（百分数）；缺考（没有成绩）记为 js；
         /// 启用选题限制（sss.Used）时，机考成绩低于 JSPassScore 的记为 SecondScore
@@ -808,8 +817,7 @@ namespace Student
         /// <param name="qtypeList">题型集合</param>
         public void GetColumnsString(Guid solutionID, ref Dictionary<string, string> columns, ref string excelColumns, ref string excelCreateColuns, bool usePSS, ref List<string> qtypeList)
         {
-            qtypeList = GetTable("select r.prName from PaperRule r join PaperInfo p on p.RuleID=r.RuleID where p.SolutionID=@p0 and (@p1=1 or r.MakePaperUse=1) order by r.qType, r.prName", solutionID, usePSS)
-                        .Rows.Cast<DataRow>().Select(r => Convert.ToString(r[0])).Distinct().ToList();
+            qtypeList = QuestionTypes(solutionID, usePSS);
             columns = new Dictionary<string, string>
             {
                 { STUDENT_NUMBER_COLUMN_NAME, "学号" }, { STUDENT_NAME_COLUMN_NAME, "姓名" }, { STUDENT_COLLEGE_COLUMN_NAME, "院" },
@@ -889,11 +897,9 @@ namespace Student
         public void ExportStudentInfo(DataTable infoDataTable, ref Dictionary<string, string> columns, ExportClassStyle classStyle,
                                       string xlsFile, Guid solutionID, bool usePSS, bool scoreIsSum, bool ShowQS, float ps, float js, bool scoremerge, List<MergeSolution> mslist, SumScoreSet sss, CustomSumScore css)
         {
-            List<string> classes = null, qtypes = null;
-            string classKey = "", excelColumns = "", excelCreate = "";
+            List<string> classes = null, qtypes = QuestionTypes(solutionID, usePSS);
+            string classKey = "";
             GetExportClass(ref infoDataTable, ref classes, classStyle, ref classKey);
-            Dictionary<string, string> solutionColumns = null;
-            GetColumnsString(solutionID, ref solutionColumns, ref excelColumns, ref excelCreate, usePSS, ref qtypes);
             List<string> headers = columns.Values.Concat(new[] { "总分" }).ToList();
             bool showTime = ShowQS && infoDataTable.Columns.Contains("EndTime");
             if (showTime) headers.Add("交卷时间");
@@ -942,10 +948,7 @@ namespace Student
         public void ExportStudentCsvInfo(DataTable infoDataTable, ref Dictionary<string, string> columns,
                                       string CsvFile, Guid solutionID, bool usePSS, bool scoreIsSum, float ps, float js, SumScoreSet sss, CustomSumScore css)
         {
-            List<string> qtypes = null;
-            string excelColumns = "", excelCreate = "";
-            Dictionary<string, string> solutionColumns = null;
-            GetColumnsString(solutionID, ref solutionColumns, ref excelColumns, ref excelCreate, usePSS, ref qtypes);
+            List<string> qtypes = QuestionTypes(solutionID, usePSS);
             Dictionary<string, string> cols = columns;
             List<object[]> rows = ExportRows(infoDataTable, r => cols.Keys.Select(c => r.Table.Columns.Contains(c) ? r[c] : null)
                                                                  .Concat(new object[] { TotalScore(r, qtypes, scoreIsSum, ps, js, false, null, sss, css) }).ToArray());
