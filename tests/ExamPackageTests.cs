@@ -31,10 +31,10 @@ namespace Enterprise.Tests
             students.Rows.Add(Database.Unique("K"), "Absent", "C1");
         }
 
-        private void Export(bool byclass, bool unRar)
+        private void Export(bool byclass, bool unRar, bool examDir = true)
         {
             DataTable sDT = students;
-            sm.ExportStuExamPackage(Database.ConString, folder, "Package", ref sDT, "Final Exam", true, true, true, byclass, ExportPackageClassStyle.EPCS_CLASS, unRar, solution, true, true);
+            sm.ExportStuExamPackage(Database.ConString, folder, "Package", ref sDT, "Final Exam", true, true, true, byclass, ExportPackageClassStyle.EPCS_CLASS, unRar, solution, true, examDir);
         }
 
         [Fact]
@@ -62,10 +62,11 @@ namespace Enterprise.Tests
             Assert.Single(Directory.GetFiles(Path.Combine(folder, "Package", "C1"), "*.rtf"));
             Assert.Single(Directory.GetFiles(Path.Combine(folder, "Package", "C2"), "*.rtf"));
 
-            Export(true, true);
-            Assert.False(Directory.Exists(Path.Combine(folder, "Package")));
-            using (var zip = new ZipFile(Path.Combine(folder, "Package.zip")))
+            Export(true, true, false);
+            Assert.True(Directory.Exists(Path.Combine(folder, "Package", "C1")));
+            using (var zip = new ZipFile(folder + ".zip"))
             {
+                Assert.All(zip.Cast<ZipEntry>(), e => Assert.Matches("^C[12]/", e.Name));
                 ZipEntry entry = zip.Cast<ZipEntry>().Single(e => e.Name.StartsWith("C2/") && e.Name.EndsWith(".rtf"));
                 Assert.True(entry.IsCrypted);
                 zip.Password = solution.ToString("N");

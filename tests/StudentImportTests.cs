@@ -112,6 +112,8 @@ namespace Enterprise.Tests
             new Bitmap(1, 1).Save(Path.Combine(folder, "phNOBODY.png"), ImageFormat.Png);
 
             sm.InportStudentPhoto(folder + "/", 2, InportExportStudentSameNumberState.None);
+            var again = new StudentInfo { StudentNumber = n, Name = "Feng Yu" };
+            sm.RegisterStudent(ref again, false);
             byte[] photo = null;
             sm.GetStudentPhoto(si.StudentID, ref photo);
             Assert.Equal(File.ReadAllBytes(Path.Combine(folder, "ph" + n + ".png")), photo);

@@ -119,6 +119,8 @@ namespace Enterprise.Tests
             sm.RegisterStudent(ref a, false);
             var b = new StudentInfo { StudentNumber = second, Name = "B" };
             sm.AddStudent(ref b);
+            var course = new StudentCourseInfo { StudentNumber = second, Name = "B" };
+            sm.AddStudent(ref course);
             Assert.Equal("A", Find(first).Name);
             Database.Scalar("insert into SessionInfo (ID, StudentNumber) values (@p0, @p1)", Guid.NewGuid(), first);
             Database.Scalar("insert into SessionInfo (ID, StudentNumber) values (@p0, @p1)", Guid.NewGuid(), second);
@@ -129,6 +131,7 @@ namespace Enterprise.Tests
             sm.DeleteInfoAllData(new List<string> { b.StudentID.ToString() });
             Assert.Equal(Guid.Empty, Find(second).StudentID);
             Assert.Equal(0, Convert.ToInt32(Database.Scalar("select count(*) from SessionInfo where StudentNumber=@p0", second)));
+            Assert.Equal(0, Convert.ToInt32(Database.Scalar("select count(*) from StudentCourseInfo where studentNumber=@p0", second)));
         }
     }
 

@@ -83,10 +83,13 @@ namespace Enterprise.Tests
             manager.UpdateUser(wang);
             var moved = new UserLoginStruct { ID = Guid.NewGuid(), Name = "Sun", Parent = wang.ID };
             manager.MoveUser(moved);
+            UserLoginStruct zhao = children.Single(c => c.Name == "Zhao");
+            zhao.Parent = wang.ID;
+            manager.MoveUser(zhao);
             manager.GetAllUser(ref children, parent.ID);
-            Assert.Equal("Professor", children.Single(c => c.Name == "Wang").Title);
+            Assert.Equal("Professor", children.Single().Title);
             manager.GetAllUser(ref children, wang.ID);
-            Assert.Equal("Sun", children.Single().Name);
+            Assert.Equal(new[] { "Sun", "Zhao" }, children.Select(c => c.Name).OrderBy(n => n));
 
             manager.UserDelete(parent.ID);
             manager.GetAllUser(ref children, parent.ID);
@@ -115,7 +118,7 @@ namespace Enterprise.Tests
         {
             manager.CheckAdminUser();
             manager.CheckAdminUser();
-            Assert.Single(DbHelper.Where<UserLoginStruct>(x => x.Name == UserLoginManager.AdminLoginName));
+            Assert.Equal(UserLoginManager.AdminID, Assert.Single(DbHelper.Where<UserLoginStruct>(x => x.Name == UserLoginManager.AdminLoginName)).ID);
             Assert.True(Login(UserLoginManager.AdminLoginName, UserLoginManager.AdminPassword));
         }
 

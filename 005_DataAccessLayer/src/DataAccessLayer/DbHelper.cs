@@ -53,19 +53,20 @@ namespace DataAccessLayer
         }
 
         /// <summary>
-        /// 存入一个对象，ID 为空时给它新的 ID
+        /// 存入一个对象，ID 为空时给它新的 ID（newID 为 false 时保留空 ID）；表中已有此 ID 时替换那一行
         /// </summary>
-        public static T Insert<T>(T o) where T : class
+        public static T Insert<T>(T o, bool newID = true) where T : class
         {
             FieldInfo id = typeof(T).GetField("ID");
-            if (id != null && id.FieldType == typeof(Guid) && (Guid)id.GetValue(o) == Guid.Empty)
+            if (newID && id != null && id.FieldType == typeof(Guid) && (Guid)id.GetValue(o) == Guid.Empty)
                 id.SetValue(o, Guid.NewGuid());
-            else if (id != null && id.FieldType == typeof(string) && string.IsNullOrEmpty((string)id.GetValue(o)))
+            else if (newID && id != null && id.FieldType == typeof(string) && string.IsNullOrEmpty((string)id.GetValue(o)))
                 id.SetValue(o, Guid.NewGuid().ToString());
 
             List<FieldInfo> fields = Columns(typeof(T));
             string sql = "insert into [" + typeof(T).Name + "] (" + string.Join(",", fields.Select(f => "[" + f.Name + "]")) + ") values ("
                          + string.Join(",", fields.Select(f => "@" + f.Name)) + ")";
+            if (id != null) Delete(o);
             Execute(sql, fields, o);
             return o;
         }

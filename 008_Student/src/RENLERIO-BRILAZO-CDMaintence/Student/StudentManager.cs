@@ -519,7 +519,9 @@ namespace Student
         /// </summary>
         private static string SetList(string[] columns, int first)
         {
-            return string.Join(",", Enumerable.Range(first, columns.Length - first).Where(i => columns[i] != STUDENT_PASSWORD_COLUMN_NAME).Select(i => columns[i] + "=@p" + i));
+            // 没有给出照片时保留已存的照片
+            return string.Join(",", Enumerable.Range(first, columns.Length - first).Where(i => columns[i] != STUDENT_PASSWORD_COLUMN_NAME)
+                                              .Select(i => columns[i] + (columns[i] == STUDENT_PHOTO_COLUMN_NAME ? "=coalesce(@p" + i + "," + columns[i] + ")" : "=@p" + i)));
         }
 
         /// <summary>
@@ -1031,7 +1033,9 @@ namespace Student
                      string solutionName, bool PaperTitleScore, bool PaperQuestionScore, bool TLogOption, bool byclass,
                      ExportPackageClassStyle epcs, bool UnRar, Guid solutionID, bool exportPaper, bool exportExamDir)
         {
-            string root = exportExamDir ? Path.Combine(folderPath, DirName) : folderPath;
+            string target = DelPathEndSplitChar(exportExamDir ? Path.Combine(folderPath, DirName) : folderPath);
+            // 加密时先导出到新的临时文件夹，只打包、删除本次导出的文件
+            string root = UnRar ? Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) : target;
             Directory.CreateDirectory(root);
             StudentManager exam = new StudentManager(examConnString);
             foreach (DataRow student in sDT.Rows)
@@ -1070,10 +1074,11 @@ namespace Student
                 }
             }
             if (!UnRar) return;
-            string package = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".zip");
+            string package = root + ".zip";
             new ICSharpCode.SharpZipLib.Zip.FastZip { Password = solutionID.ToString("N") }.CreateZip(package, root, true, null);
             Directory.Delete(root, true);
-            MoveFile(package, root + ".zip");
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(target)));
+            MoveFile(package, target + ".zip");
         }
 
         /// <summary>
@@ -1255,8 +1260,10 @@ namespace Student
             foreach (string id in GuidList)
             {
                 foreach (DataRow r in GetTable("select " + STUDENT_NUMBER_COLUMN_NAME + " from StudentInfo where " + STUDENT_ID_COLUMN_NAME + "=@p0", new Guid(id)).Rows)
+                {
                     Execute("delete from SessionInfo where StudentNumber=@p0", r[0]);
-                Execute("delete from StudentCourseInfo where " + STUDENT_ID_COLUMN_NAME + "=@p0", new Guid(id));
+                    Execute("delete from StudentCourseInfo where " + STUDENT_NUMBER_COLUMN_NAME + "=@p0", r[0]);
+                }
                 DeleteStudent(new Guid(id));
             }
         }

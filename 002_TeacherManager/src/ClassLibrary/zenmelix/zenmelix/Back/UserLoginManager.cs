@@ -92,7 +92,7 @@ namespace TeacherManager
             if (DbHelper.Where<UserLoginStruct>(x => x.LoginName == loginName).Count > 0) return;
             UserLoginStruct admin = new UserLoginStruct() { Name = AdminLoginName, LoginName = loginName, Password = md5(AdminPassword) };
             newAdminLogin(ref admin);
-            DbHelper.Insert(admin);
+            DbHelper.Insert(admin, false);
         }
 
         // get all user
