@@ -28,6 +28,8 @@ namespace Enterprise.Tests
             Image image = null;
             ImageByte.ByteArrayToImage(back, ref image);
             Assert.Equal(Color.Green.ToArgb(), ((Bitmap)image).GetPixel(1, 1).ToArgb());
+            ImageByte.ByteArrayToImage(null, ref image);
+            Assert.Null(image);
 
             byte[] other = { 1, 2, 3 };
             VALRELIOIndividuation.SetIndividuation(Database.ConString, type, ref other);

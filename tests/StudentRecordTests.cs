@@ -154,7 +154,7 @@ namespace Enterprise.Tests
             List<string> colleges = null, faculties = null, classes = null;
             sm.GetCFC(ref colleges, ref faculties, ref classes);
             Assert.Contains(college, colleges);
-            Assert.Equal(faculties.Distinct().Count(), faculties.Count);
+            Assert.Equal(2, faculties.Count(f => f == "Maths" || f == "Art"));
             Assert.Contains("A1", classes);
 
             var dt = new DataTable();
