@@ -62,7 +62,7 @@ namespace Enterprise.Tests
             string password = "new";
             manager.EditPassword(teacher.ID, ref password);
             Assert.NotEqual("new", password);
-            Assert.True(Login(name, password));
+            Assert.True(Login(name, "new"));
             Assert.False(Login(name, "old"));
         }
 

@@ -147,8 +147,8 @@ namespace TeacherManager
             UserLoginStruct uls_ = DbHelper.Where<UserLoginStruct>(x => x.ID == uID).FirstOrDefault(); 
             if (uls_ == null) return;
 
-            password = BlowFish.Encrypt(password);
             uls_.Password = md5(password);
+            password = BlowFish.Encrypt(password);
 
             uls_ = DbHelper.Update(uls_);
         }
