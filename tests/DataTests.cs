@@ -19,11 +19,12 @@ namespace Enterprise.Tests
             short type = (short)new Random().Next(1000, 30000);
             var bitmap = new Bitmap(2, 2);
             bitmap.SetPixel(1, 1, Color.Green);
-            byte[] data = null;
+            byte[] data = null, back = { 0 };
+            VALRELIOIndividuation.GetIndividuation(Database.ConString, type, ref back);
+            Assert.Null(back);
             ImageByte.ImageToByteArray(ref data, bitmap);
             VALRELIOIndividuation.SetIndividuation(Database.ConString, type, ref data);
 
-            byte[] back = null;
             VALRELIOIndividuation.GetIndividuation(Database.ConString, type, ref back);
             Image image = null;
             ImageByte.ByteArrayToImage(back, ref image);

@@ -14,7 +14,8 @@ namespace Individuation
             Sql += "      WHERE       HRI_Individuation.IV_Type = @IV_TYPE";
             conn.open();
             conn.CmdParameters.Add("@IV_TYPE", ivType);
-            ivData = conn.GetDataTable(Sql).Rows[0]["IV_Data"] as byte[];
+            System.Data.DataTable dt = conn.GetDataTable(Sql);
+            ivData = dt.Rows.Count != 0 ? dt.Rows[0]["IV_Data"] as byte[] : null;
             conn.close();
         }
 
