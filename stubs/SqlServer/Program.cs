@@ -2,7 +2,8 @@
 // on these machines). It is a small TDS server on 127.0.0.1 that executes the SQL it receives on SQLite
 // through Microsoft.Data.Sqlite, rewriting the few T-SQL forms the library uses (select top N, getdate(),
 // int identity(1,1) primary key, (max) types, SET ... ON|OFF, table-qualified columns in UPDATE ... SET).
-// It speaks only the part of TDS 7.4 that Mono's System.Data.SqlClient needs: PRELOGIN without TLS, LOGIN7, SQL batches and sp_executesql RPCs.
+// It speaks only the part of TDS 7.4 that Mono's System.Data.SqlClient needs: PRELOGIN without TLS, LOGIN7, SQL batches,
+// sp_executesql RPCs and the begin, commit and rollback of a transaction (which holds the database for its connection).
 // Usage: dotnet run --project stubs/SqlServer -- <port> <database file> [schema file]
 using System;
 using System.Collections.Generic;
@@ -55,6 +56,7 @@ static class Program
     {
         client.NoDelay = true;
         using NetworkStream stream = client.GetStream();
+        bool inTransaction = false;
         try
         {
             while (true)
@@ -67,6 +69,7 @@ static class Program
                     0x10 => Login(),
                     0x01 => Batch(msg),
                     0x03 => Rpc(msg),
+                    0x0E => Transaction(msg, ref inTransaction),
                     0x06 => Tokens(w => Done(w, 0xFD, DoneAttention, 0, 0)),
                     _ => Tokens(w => Error(w, "unsupported TDS packet type " + type)),
                 };
@@ -74,7 +77,41 @@ static class Program
             }
         }
         catch (IOException) { }
-        finally { client.Close(); }
+        finally
+        {
+            if (inTransaction) EndTransaction("rollback", ref inTransaction);
+            client.Close();
+        }
+    }
+
+    // a transaction manager request: 5 begins (ENVCHANGE 8 with a descriptor), 7 commits (ENVCHANGE 9), 8 rolls back (ENVCHANGE 10);
+    // the connection holds the gate from its begin to its commit or rollback, so no other connection's SQL runs in between
+    static byte[] Transaction(byte[] msg, ref bool inTransaction)
+    {
+        int request = BitConverter.ToUInt16(msg, BitConverter.ToInt32(msg, 0));
+        if (request == 5 && !inTransaction)
+        {
+            Monitor.Enter(Gate);
+            inTransaction = true;
+            using (SqliteCommand begin = db.CreateCommand()) { begin.CommandText = "begin"; begin.ExecuteNonQuery(); }
+        }
+        else if ((request == 7 || request == 8) && inTransaction) EndTransaction(request == 7 ? "commit" : "rollback", ref inTransaction);
+        else return Tokens(w => Error(w, "unsupported transaction request " + request));
+        return Tokens(w =>
+        {
+            w.Write((byte)0xE3); w.Write((ushort)11); w.Write((byte)(request == 5 ? 8 : request == 7 ? 9 : 10));
+            if (request != 5) w.Write((byte)0);
+            w.Write((byte)8); w.Write(1L);
+            if (request == 5) w.Write((byte)0);
+            Done(w, 0xFD, 0, 0, 0);
+        });
+    }
+
+    static void EndTransaction(string sql, ref bool inTransaction)
+    {
+        using (SqliteCommand end = db.CreateCommand()) { end.CommandText = sql; end.ExecuteNonQuery(); }
+        inTransaction = false;
+        Monitor.Exit(Gate);
     }
 
     // reads packets until the end-of-message bit (0x01); other status bits (0x04, reset 0x08) are ignored

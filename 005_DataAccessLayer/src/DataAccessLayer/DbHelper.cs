@@ -53,7 +53,7 @@ namespace DataAccessLayer
         }
 
         /// <summary>
-        /// 存入一个对象，ID 为空时给它新的 ID（newID 为 false 时保留空 ID）；表中已有此 ID 时替换那一行
+        /// 存入一个对象，ID 为空时给它新的 ID（newID 为 false 时保留空 ID）；表中已有此 ID 时替换那一行（删除与插入在同一事务中）
         /// </summary>
         public static T Insert<T>(T o, bool newID = true) where T : class
         {
@@ -66,7 +66,7 @@ namespace DataAccessLayer
             List<FieldInfo> fields = Columns(typeof(T));
             string sql = "insert into [" + typeof(T).Name + "] (" + string.Join(",", fields.Select(f => "[" + f.Name + "]")) + ") values ("
                          + string.Join(",", fields.Select(f => "@" + f.Name)) + ")";
-            if (id != null) Delete(o);
+            if (id != null) sql = "delete from [" + typeof(T).Name + "] where ID=@ID;" + sql;
             Execute(sql, fields, o);
             return o;
         }
@@ -106,7 +106,12 @@ namespace DataAccessLayer
                     cmd.Parameters.AddWithValue("@" + f.Name, v);
                 }
                 conn.Open();
-                cmd.ExecuteNonQuery();
+                using (SqlTransaction tx = conn.BeginTransaction())
+                {
+                    cmd.Transaction = tx;
+                    cmd.ExecuteNonQuery();
+                    tx.Commit();
+                }
             }
         }
 
