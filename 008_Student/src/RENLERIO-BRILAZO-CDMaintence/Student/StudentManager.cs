@@ -1063,14 +1063,16 @@ namespace Student
                                                         .Replace(PAPER_QUESTION_SCORE, Convert.ToString(Convert.ToSingle(rule["qCount"]) * Convert.ToSingle(rule["qScore"]), CultureInfo.InvariantCulture)));
                     }
                     body.Append("\\par\r\n").Append(FormatText(CleanText(session["paperData"] as string))).Append("}");
-                    WriteByteToFile(System.Text.Encoding.ASCII.GetBytes(body.ToString()), ChangeFileExtension(baseName, "rtf"));
+                    if (!WriteByteToFile(System.Text.Encoding.ASCII.GetBytes(body.ToString()), ChangeFileExtension(baseName, "rtf")))
+                        ExportError?.Invoke(this, new InportErrorEvent { ErrorInfo = ChangeFileExtension(baseName, "rtf") + ": 写入失败" });
                 }
                 if (!TLogOption) continue;
                 foreach (DataRow log in exam.GetTable("select * from StuTLog where ExamSolution=@p0 and StudentNumber=@p1", solutionID, number).Rows)
                 {
                     string ret = "";
                     string logFile = GetFileName(baseName, (Guid)log["SessionID"], "log", ref ret);
-                    WriteByteToFile(log["LogFile"] as byte[] ?? System.Text.Encoding.UTF8.GetBytes(Convert.ToString(log["LogContent"])), logFile);
+                    if (!WriteByteToFile(log["LogFile"] as byte[] ?? System.Text.Encoding.UTF8.GetBytes(Convert.ToString(log["LogContent"])), logFile))
+                        ExportError?.Invoke(this, new InportErrorEvent { ErrorInfo = logFile + ": 写入失败" });
                 }
             }
             if (!UnRar) return;
