@@ -35,24 +35,25 @@ namespace StudentCommand
         public List<StudentCmd> Retrieve(string studentNumber, Guid solutionID)
         {
             List<StudentCmd> sclist = new List<StudentCmd>();
-            SqlData sqlData = new SqlData(conString);
-            SqlDataReader reader = sqlData.GetSqlDataReader(Command("select * from StudentCmd where SC_StudentNumber=@SN and SC_SolutionID=@SID order by SC_Num", studentNumber, solutionID));
-            while (reader.Read())
+            using (SqlData sqlData = new SqlData(conString))
             {
-                sclist.Add(new StudentCmd
+                SqlDataReader reader = sqlData.GetSqlDataReader(Command("select * from StudentCmd where SC_StudentNumber=@SN and SC_SolutionID=@SID order by SC_Num", studentNumber, solutionID));
+                while (reader.Read())
                 {
-                    SC_Num = Convert.ToInt32(reader["SC_Num"]),
-                    SC_StudentNumber = Convert.ToString(reader["SC_StudentNumber"]),
-                    SC_SolutionID = (Guid)reader["SC_SolutionID"],
-                    SC_QuestionID = (Guid)reader["SC_QuestionID"],
-                    SC_Destination = Convert.ToString(reader["SC_Destination"]),
-                    SC_CommandName = Convert.ToString(reader["SC_CommandName"]),
-                    SC_CommandArgument = Convert.ToString(reader["SC_CommandArgument"]),
-                    SC_Finished = Convert.ToInt32(reader["SC_Finished"])
-                });
+                    sclist.Add(new StudentCmd
+                    {
+                        SC_Num = Convert.ToInt32(reader["SC_Num"]),
+                        SC_StudentNumber = Convert.ToString(reader["SC_StudentNumber"]),
+                        SC_SolutionID = (Guid)reader["SC_SolutionID"],
+                        SC_QuestionID = (Guid)reader["SC_QuestionID"],
+                        SC_Destination = Convert.ToString(reader["SC_Destination"]),
+                        SC_CommandName = Convert.ToString(reader["SC_CommandName"]),
+                        SC_CommandArgument = Convert.ToString(reader["SC_CommandArgument"]),
+                        SC_Finished = Convert.ToInt32(reader["SC_Finished"])
+                    });
+                }
+                reader.Close();
             }
-            reader.Close();
-            sqlData.Dispose();
             return sclist;
         }
 
@@ -84,9 +85,8 @@ namespace StudentCommand
 
         private void Execute(SqlCommand cmd)
         {
-            SqlData sqlData = new SqlData(conString);
-            sqlData.MyExecuteNonQuery(cmd);
-            sqlData.Dispose();
+            using (SqlData sqlData = new SqlData(conString))
+                sqlData.MyExecuteNonQuery(cmd);
         }
     }
 }
