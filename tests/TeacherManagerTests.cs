@@ -60,6 +60,11 @@ namespace Enterprise.Tests
             Assert.Equal(3, count);
             Assert.All(grades.Take(3), g => Assert.Equal(teachers[0], g.UserloginID));
             Assert.All(grades.Skip(3), g => Assert.Equal(teachers[1], g.UserloginID));
+
+            grades.Add(new TeacherGrade());
+            new UserLoginManager(Database.ConString).AllotTeacher(grades, teachers, ref count);
+            Assert.Equal(4, count);
+            Assert.All(grades.Skip(4), g => Assert.Equal(teachers[1], g.UserloginID));
         }
 
         [Fact]

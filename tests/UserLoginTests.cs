@@ -51,6 +51,7 @@ namespace Enterprise.Tests
             Assert.Equal(teacher.ID, DataUsers.UserID);
             Assert.False(Login(name, "wrong"));
             Assert.Equal(1, LogCount("Username", teacher.ID.ToString()));
+            Assert.Equal(0, LogCount("Username", "Wang"));
             Assert.Equal("User Login", Database.Scalar("select uEvent from Systemlog where Username=@p0", teacher.ID.ToString()));
         }
 

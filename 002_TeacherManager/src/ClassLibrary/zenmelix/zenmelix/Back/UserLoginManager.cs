@@ -201,7 +201,7 @@ namespace TeacherManager
         public void AllotTeacher(List<TeacherGrade> tgl, List<Guid> uIDl, ref int count)
         {
             if (uIDl.Count == 0) return;
-            count = tgl.Count / uIDl.Count;
+            count = (tgl.Count + uIDl.Count - 1) / uIDl.Count;
             for (int i = 0; i < uIDl.Count; i++)
             {
                 var tgl2 = tgl.Skip(i * count).Take(count);
@@ -235,7 +235,7 @@ namespace TeacherManager
         {
             uls.LoginName = sha1(uls.LoginName);
             uls.Password = md5(uls.Password);
-            UserLoginStruct uls_ = DbHelper.Where<UserLoginStruct>(x => x.LoginName == uls.LoginName && x.Password == uls.Password).FirstOrDefault();
+            UserLoginStruct uls_ = DbHelper.Where<UserLoginStruct>(x => x.LoginName == uls.LoginName).FirstOrDefault();
             
             if (uls_ != null) return;
             uls = DbHelper.Insert(uls);
@@ -293,7 +293,7 @@ namespace TeacherManager
                 {
                     if (r[colName].ToString().Length >= 10)
                     {
-                        if (r[colName].ToString().Substring(0, 10) == colValue.Substring(0, 10))
+                        if (colValue.Length >= 10 && r[colName].ToString().Substring(0, 10) == colValue.Substring(0, 10))
                             dt.Rows.Add(r.ItemArray);
                     }
                     else if (!colValue.Contains("%"))
