@@ -13,10 +13,16 @@ namespace Individuation
             Sql += "      FROM        HRI_Individuation";
             Sql += "      WHERE       HRI_Individuation.IV_Type = @IV_TYPE";
             conn.open();
-            conn.CmdParameters.Add("@IV_TYPE", ivType);
-            System.Data.DataTable dt = conn.GetDataTable(Sql);
-            ivData = dt.Rows.Count != 0 ? dt.Rows[0]["IV_Data"] as byte[] : null;
-            conn.close();
+            try
+            {
+                conn.CmdParameters.Add("@IV_TYPE", ivType);
+                System.Data.DataTable dt = conn.GetDataTable(Sql);
+                ivData = dt.Rows.Count != 0 ? dt.Rows[0]["IV_Data"] as byte[] : null;
+            }
+            finally
+            {
+                conn.close();
+            }
         }
 
         // Phương thức set dữ liệu
@@ -30,29 +36,35 @@ namespace Individuation
             Sql += "      WHERE       HRI_Individuation.IV_Type = @IV_TYPE";
 
             conn.open();
-            conn.CmdParameters.Add("@IV_TYPE", ivType);
-            if (conn.GetDataTable(Sql).Rows.Count != 0)
+            try
             {
-                Sql = " UPDATE       HRI_Individuation";
-                Sql += "    SET      HRI_Individuation.IV_Data = @IV_DATA ";
-                Sql += "    WHERE    HRI_Individuation.IV_Type = @IV_TYPE ";
-                conn.SqlText = Sql;
-                conn.CmdParameters.Clear();
                 conn.CmdParameters.Add("@IV_TYPE", ivType);
-                conn.CmdParameters.Add("@IV_DATA", ivData);
-                conn.exec();
+                if (conn.GetDataTable(Sql).Rows.Count != 0)
+                {
+                    Sql = " UPDATE       HRI_Individuation";
+                    Sql += "    SET      HRI_Individuation.IV_Data = @IV_DATA ";
+                    Sql += "    WHERE    HRI_Individuation.IV_Type = @IV_TYPE ";
+                    conn.SqlText = Sql;
+                    conn.CmdParameters.Clear();
+                    conn.CmdParameters.Add("@IV_TYPE", ivType);
+                    conn.CmdParameters.Add("@IV_DATA", ivData);
+                    conn.exec();
+                }
+                else
+                {
+                    Sql = " INSERT INTO   HRI_Individuation ";
+                    Sql += "        VALUES    (@IV_TYPE, @IV_DATA)";
+                    conn.SqlText = Sql;
+                    conn.CmdParameters.Clear();
+                    conn.CmdParameters.Add("@IV_TYPE", ivType);
+                    conn.CmdParameters.Add("@IV_DATA", ivData);
+                    conn.exec();
+                }
             }
-            else
+            finally
             {
-                Sql = " INSERT INTO   HRI_Individuation ";
-                Sql += "        VALUES    (@IV_TYPE, @IV_DATA)";
-                conn.SqlText = Sql;
-                conn.CmdParameters.Clear();
-                conn.CmdParameters.Add("@IV_TYPE", ivType);
-                conn.CmdParameters.Add("@IV_DATA", ivData);
-                conn.exec();
+                conn.close();
             }
-            conn.close();
         }
     }
 }
