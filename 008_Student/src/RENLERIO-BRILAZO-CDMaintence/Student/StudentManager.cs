@@ -1063,8 +1063,9 @@ namespace Student
                                                         .Replace(PAPER_QUESTION_SCORE, Convert.ToString(Convert.ToSingle(rule["qCount"]) * Convert.ToSingle(rule["qScore"]), CultureInfo.InvariantCulture)));
                     }
                     body.Append("\\par\r\n").Append(FormatText(CleanText(session["paperData"] as string))).Append("}");
-                    if (!WriteByteToFile(System.Text.Encoding.ASCII.GetBytes(body.ToString()), ChangeFileExtension(baseName, "rtf")))
-                        ExportError?.Invoke(this, new InportErrorEvent { ErrorInfo = ChangeFileExtension(baseName, "rtf") + ": 写入失败" });
+                    string paperFile = ChangeFileExtension(baseName, "rtf");
+                    if (!WriteByteToFile(System.Text.Encoding.ASCII.GetBytes(body.ToString()), paperFile))
+                        ExportError?.Invoke(this, new InportErrorEvent { ErrorInfo = paperFile + ": 写入失败" });
                 }
                 if (!TLogOption) continue;
                 foreach (DataRow log in exam.GetTable("select * from StuTLog where ExamSolution=@p0 and StudentNumber=@p1", solutionID, number).Rows)
