@@ -11,7 +11,7 @@ dotnet build tests/Enterprise.Tests.csproj -c Release -nologo -v q
 dotnet build example/Example.csproj -c Release -nologo -v q
 
 dotnet stubs/SqlServer/bin/Release/net10.0/SqlServer.dll "$port" "$work/exam.sqlite" \
-    005_DataAccessLayer/src/DataAccessLayer/schema.sql > "$work/server.log" 2>&1 &
+    src/DataAccessLayer/schema.sql > "$work/server.log" 2>&1 &
 server=$!
 trap 'kill $server 2>/dev/null || true; rm -rf "$work"' EXIT
 for _ in $(seq 100); do
