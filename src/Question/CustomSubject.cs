@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using DataAccessLayer;
@@ -11,7 +10,6 @@ namespace Question
 {
 	public class CustomSubject
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void GetHasCustomSubjectCount(string conString, ref int hasCount)
 		{
 			SqlData sqlData = new SqlData(conString);
@@ -28,7 +26,6 @@ namespace Question
 			sqlData.Dispose();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void CreateCustomSubject(string conString, ref CustomSubjectInfo csi)
 		{
 			byte[] array = Encoding.UTF8.GetBytes("ENCRYPTION_KEY_PLACEHOLDER_32BYT");
@@ -65,7 +62,6 @@ namespace Question
 			sqlData.Dispose();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void GetHasCustomSubjectList(string conString, ref List<CustomSubjectInfo> csil, int Max)
 		{
 			byte[] array = Encoding.UTF8.GetBytes("ENCRYPTION_KEY_PLACEHOLDER_32BYT");
@@ -87,7 +83,6 @@ namespace Question
 			sqlData.Dispose();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void GetCustomSubjectInfo(string conString, short csIndex, ref CustomSubjectInfo csi)
 		{
 			byte[] array = Encoding.UTF8.GetBytes("ENCRYPTION_KEY_PLACEHOLDER_32BYT");

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
-using System.Runtime.CompilerServices;
 using DataAccessLayer;
 using Encryption;
 
@@ -15,14 +14,12 @@ namespace Question
 
 		public Guid SuperBaseID => SuperBase;
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public QuestionClassification(string examString)
 		{
 			myConnectionString = examString;
 			SuperBase = Guid.Empty;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddClass(ref ClassificationInfoStruct cis)
 		{
 			if (cis.classID == Guid.Empty)
@@ -47,14 +44,12 @@ namespace Question
 			Execute(sqlCommand);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddLGClass(ref ClassificationInfoStruct cis)
 		{
 			cis.parentID = SuperBase;
 			AddClass(ref cis);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void GetBaseClass(QuestionGroupType qGroup, Guid user, bool isAdmin, int type, ref List<ClassificationInfoStruct> cisl)
 		{
 			SqlCommand sqlCommand = VisibleClasses("parentID=@Parent and qGroup=@Group and type=@Type", user, isAdmin);
@@ -64,7 +59,6 @@ namespace Question
 			ReadClasses(sqlCommand, cisl);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void GetBaseClass(int qcGroup, Guid user, bool isAdmin, int type, ref List<ClassificationInfoStruct> cisl)
 		{
 			SqlCommand sqlCommand = VisibleClasses("parentID=@Parent and qcGroup=@Group and type=@Type", user, isAdmin);
@@ -74,7 +68,6 @@ namespace Question
 			ReadClasses(sqlCommand, cisl);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void GetClassName(Guid cID, ref string Name)
 		{
 			List<ClassificationInfoStruct> cisl = new List<ClassificationInfoStruct>();
@@ -85,7 +78,6 @@ namespace Question
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void GetClass(ref List<ClassificationInfoStruct> cisl, Guid user, bool isAdmin, Guid parentID)
 		{
 			SqlCommand sqlCommand = VisibleClasses("parentID=@Parent", user, isAdmin);
@@ -93,7 +85,6 @@ namespace Question
 			ReadClasses(sqlCommand, cisl);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Guid GetParentID(Guid classID)
 		{
 			List<ClassificationInfoStruct> cisl = new List<ClassificationInfoStruct>();
@@ -101,7 +92,6 @@ namespace Question
 			return cisl.Count > 0 ? cisl[0].parentID : default(Guid);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void UpdateClassName(Guid classID, string name, bool isPrivate)
 		{
 			SqlCommand sqlCommand = ClassCommand("update ClassificationInfoStruct set name=@Name, isPrivate=@Private where classID=@ID", classID);
@@ -110,7 +100,6 @@ namespace Question
 			Execute(sqlCommand);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void UpdateClassParent(Guid classID, Guid newParentID)
 		{
 			SqlCommand sqlCommand = ClassCommand("update ClassificationInfoStruct set parentID=@Parent where classID=@ID", classID);
@@ -118,7 +107,6 @@ namespace Question
 			Execute(sqlCommand);
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void DeleteClass(Guid classID)
 		{
 			List<ClassificationInfoStruct> children = new List<ClassificationInfoStruct>();
@@ -179,7 +167,6 @@ namespace Question
 			sqlData.Dispose();
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void OpenClass(int group)
 		{
 			SqlCommand sqlCommand = new SqlCommand("update ClassificationInfoStruct set isPrivate=0 where qcGroup=@Group");
