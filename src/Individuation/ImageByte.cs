@@ -26,12 +26,7 @@ namespace Individuation
         {
             MemoryStream ms = new MemoryStream();
             image.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
-            byte[] img = ms.ToArray(); 
-            using (var mms = new MemoryStream(img))
-            using (var bmp = new Bitmap(mms))
-            {
-                photo = ms.ToArray();
-            }
+            photo = ms.ToArray();
         }
 
         public static void ByteArrayToImage(byte[] photo, ref Image iphoto)
