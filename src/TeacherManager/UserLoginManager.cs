@@ -107,7 +107,7 @@ namespace TeacherManager
             UserLoginStruct usls = null;
             int rl = UserRolesM.UserRole(parent);
             UserGroup ugp = UserRolesM.GroupGen(uls.Group);
-            if (ugp.UserLevel >= 3)
+            if (ugp.UserLevel >= (int)LoginType.GROUP)
             {
                 usls = UserRolesM.UserReset(uls);
             }
