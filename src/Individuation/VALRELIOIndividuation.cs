@@ -4,7 +4,7 @@ namespace Individuation
 {
     public class VALRELIOIndividuation
     {
-        // Phương thức lấy dữ liệu
+        // get the stored data of a type
         public static void GetIndividuation(string conString, short ivType, ref byte[] ivData)
         {
             Connections conn = new Connections(conString);
@@ -25,7 +25,7 @@ namespace Individuation
             }
         }
 
-        // Phương thức set dữ liệu
+        // store the data of a type
         public static void SetIndividuation(string conString, short ivType, ref byte[] ivData)
         {
             Connections conn = new Connections(conString);
