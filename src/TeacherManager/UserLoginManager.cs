@@ -274,9 +274,9 @@ namespace TeacherManager
             }
             DbHelper.Delete(uls_);
             List<UserLoginStruct> uls = DbHelper.Where<UserLoginStruct>(x => x.Parent == uID).ToList();
-            foreach (UserLoginStruct truls in uls)
+            foreach (UserLoginStruct child in uls)
             {
-                UserDelete(truls.ID);
+                UserDelete(child.ID);
             }
         }
 
