@@ -4,7 +4,7 @@ namespace BranoRex
 {
     public enum LineOrientation
     {
-        LO_HORIZONTAL = 0,  //수평
-        LO_VERTICALITY  // 수직
+        LO_HORIZONTAL = 0,  // horizontal
+        LO_VERTICALITY  // vertical
     }
 }
